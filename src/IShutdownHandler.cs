@@ -1,0 +1,4 @@
+internal interface IShutdownHandler
+{
+	void Shutdown();
+}
