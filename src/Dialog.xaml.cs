@@ -594,7 +594,7 @@ namespace App.Views
             }
             else
             {
-                this.SaveToFile(true, this.FilePathBox.Text, this.CertificateNameBox.Text, this.PasswordBox.Text, this.KeyFilePathBox.Text);
+                this.SaveToFile(true, this.FilePathBox.Text, this.CertificateNameBox.Text, this.KeyFilePathBox.Text, this.PasswordBox.Text);
             }
         }
 

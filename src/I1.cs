@@ -80,7 +80,9 @@ namespace App.Views {
     }
 
     private void OnNewClick(object sender, RoutedEventArgs e) {
+      ImageLibrary images = this.document.GetImages();
       this.document = new ProjectDocument();
+      this.document.SetImages(images);
       this.fileMenuPanel.Visibility = Visibility.Hidden;
     }
 

@@ -1,0 +1,137 @@
+using NCTSWFProducer;
+
+/// <summary>Holds the trial periods of a subscription: how many, and the amount, count and unit of each.</summary>
+[global::ProtoBuf.ProtoContract()]
+public sealed class NumberSet
+{
+    [global::ProtoBuf.ProtoMember(1)]
+    private int trials;
+    [global::ProtoBuf.ProtoMember(2)]
+    private double firstAmount;
+    [global::ProtoBuf.ProtoMember(3)]
+    private int firstCount;
+    [global::ProtoBuf.ProtoMember(4)]
+    private char firstUnit;
+    [global::ProtoBuf.ProtoMember(5)]
+    private double secondAmount;
+    [global::ProtoBuf.ProtoMember(6)]
+    private int secondCount;
+    [global::ProtoBuf.ProtoMember(7)]
+    private char secondUnit;
+
+    /// <summary>Creates a set with no trial period.</summary>
+    public NumberSet()
+    {
+    }
+
+    /// <summary>Creates a set with the given trial periods.</summary>
+    public NumberSet(int gl, double xf, int gm, char xg, double xh, int gn, char xi)
+    {
+        trials = gl;
+        firstAmount = xf;
+        firstCount = gm;
+        firstUnit = xg;
+        secondAmount = xh;
+        secondCount = gn;
+        secondUnit = xi;
+    }
+
+    public int gl()
+    {
+        return trials;
+    }
+
+    public double xf()
+    {
+        return firstAmount;
+    }
+
+    public int gm()
+    {
+        return firstCount;
+    }
+
+    public char xg()
+    {
+        return firstUnit;
+    }
+
+    public double xh()
+    {
+        return secondAmount;
+    }
+
+    public int gn()
+    {
+        return secondCount;
+    }
+
+    public char xi()
+    {
+        return secondUnit;
+    }
+
+    public void gl(int a)
+    {
+        trials = a;
+    }
+
+    public void gl(double a)
+    {
+        firstAmount = a;
+    }
+
+    public void gm(int a)
+    {
+        firstCount = a;
+    }
+
+    public void gl(char a)
+    {
+        firstUnit = a;
+    }
+
+    public void gm(double a)
+    {
+        secondAmount = a;
+    }
+
+    public void gn(int a)
+    {
+        secondCount = a;
+    }
+
+    public void gm(char a)
+    {
+        secondUnit = a;
+    }
+
+    /// <summary>Returns the names and values of the PayPal variables of the chosen trial periods.</summary>
+    private string[] Variables()
+    {
+        string[] first = new string[] { "a1", PayPalVariable.Text(firstAmount), "p1", PayPalVariable.Text(firstCount), "t1", PayPalVariable.Text(firstUnit) };
+        string[] second = new string[] { "a2", PayPalVariable.Text(secondAmount), "p2", PayPalVariable.Text(secondCount), "t2", PayPalVariable.Text(secondUnit) };
+        if (trials >= 2)
+        {
+            string[] both = new string[first.Length + second.Length];
+            first.CopyTo(both, 0);
+            second.CopyTo(both, first.Length);
+            return both;
+        }
+        return (trials >= 1 ? first : new string[0]);
+    }
+
+    /// <summary>Builds a text line for each variable that has a value.</summary>
+    /// <param name="form">The format used for each variable line.</param>
+    public string gl(string form)
+    {
+        return PayPalVariable.Format(form, Variables());
+    }
+
+    /// <summary>Sets the variables in an SWFAction object.</summary>
+    /// <param name="a">The action that receives the variables.</param>
+    public SWFAction gl(SWFAction a)
+    {
+        return PayPalVariable.Set(a, Variables());
+    }
+}
