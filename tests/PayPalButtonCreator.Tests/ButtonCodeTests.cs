@@ -71,6 +71,9 @@ public class ButtonCodeTests
         document.SetNumberA(2);
         Assert.EndsWith("&a1=1.00&p1=7&t1=D&a2=5.00&p2=2&t2=W&\n", document.BuildSwfText("Link"));
 
+        document.SetNumbers(new NumberSet(1, 0, 14, 'D', 0, 0, 'Y'));
+        Assert.EndsWith("&sra=1&a1=0.00&p1=14&t1=D&\n", document.BuildSwfText("Link"));
+
         document.SetNumberA(0);
         Assert.EndsWith("&sra=1&\n", document.BuildSwfText("Link"));
     }
