@@ -1,4 +1,3 @@
-using System.Globalization;
 using NCTSWFProducer;
 
 /// <summary>Holds the trial periods of a subscription: how many, and the amount, count and unit of each.</summary>
@@ -110,8 +109,8 @@ public sealed class NumberSet
     /// <summary>Returns the names and values of the PayPal variables of the chosen trial periods; a free trial keeps its price, 0.00.</summary>
     private string[] Variables()
     {
-        string[] first = new string[] { "a1", firstAmount.ToString("0.00", CultureInfo.InvariantCulture), "p1", PayPalVariable.Text(firstCount), "t1", PayPalVariable.Text(firstUnit) };
-        string[] second = new string[] { "a2", secondAmount.ToString("0.00", CultureInfo.InvariantCulture), "p2", PayPalVariable.Text(secondCount), "t2", PayPalVariable.Text(secondUnit) };
+        string[] first = new string[] { "a1", PayPalVariable.Amount(firstAmount), "p1", PayPalVariable.Text(firstCount), "t1", PayPalVariable.Text(firstUnit) };
+        string[] second = new string[] { "a2", PayPalVariable.Amount(secondAmount), "p2", PayPalVariable.Text(secondCount), "t2", PayPalVariable.Text(secondUnit) };
         if (trials >= 2)
         {
             string[] both = new string[first.Length + second.Length];

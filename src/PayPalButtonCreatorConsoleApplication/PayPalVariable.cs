@@ -19,7 +19,13 @@ internal static class PayPalVariable
     /// <summary>Returns the amount with two decimals, or an empty string for zero.</summary>
     public static string Text(double value)
     {
-        return (value == 0d ? string.Empty : value.ToString("0.00", CultureInfo.InvariantCulture));
+        return (value == 0d ? string.Empty : Amount(value));
+    }
+
+    /// <summary>Returns the amount with two decimals, zero included.</summary>
+    public static string Amount(double value)
+    {
+        return value.ToString("0.00", CultureInfo.InvariantCulture);
     }
 
     /// <summary>Returns the character, or an empty string when none is set.</summary>
