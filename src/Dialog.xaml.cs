@@ -452,8 +452,20 @@ namespace App.Views
             // Show the FileSave dialog box
             if (dlg.ShowDialog().GetValueOrDefault())
             {
-                // Set results and write to a file.
-                this.configuration.ExportMovie(dlg.FileName, this.UseAlphaRadio.IsChecked.Value, System.Drawing.ColorTranslator.FromHtml(this.ColorHexBox.Text), isSecure, keyFile, password, certificateFile, certificateID);
+                try
+                {
+                    // Set results and write to a file.
+                    this.configuration.ExportMovie(dlg.FileName, this.UseAlphaRadio.IsChecked.Value, System.Drawing.ColorTranslator.FromHtml(this.ColorHexBox.Text), isSecure, keyFile, password, certificateFile, certificateID);
+                }
+                catch
+                {
+                    MessageBox.Show(ResourceLookup.fm(913052566));
+                    return;
+                }
+            }
+            else
+            {
+                return;
             }
 
             // Hide the get option buttons controls.
@@ -581,7 +593,15 @@ namespace App.Views
         {
             if (this.buttonType != ResourceLookup.fm(913052456))
             {
-                this.buttonOutput = this.configuration.BuildHtmlText(this.buttonType, this.FilePathBox.Text, this.CertificateNameBox.Text, this.PasswordBox.Text, this.KeyFilePathBox.Text);
+                try
+                {
+                    this.buttonOutput = this.configuration.BuildHtmlText(this.buttonType, this.FilePathBox.Text, this.CertificateNameBox.Text, this.PasswordBox.Text, this.KeyFilePathBox.Text);
+                }
+                catch
+                {
+                    MessageBox.Show(ResourceLookup.fm(913052566));
+                    return;
+                }
 
                 // Hide the get option buttons controls.
                 this.EditPanel.Visibility = Visibility.Hidden;

@@ -193,7 +193,10 @@ namespace App.Views
                 BmpBitmapEncoder enc = new BmpBitmapEncoder();
                 enc.Frames.Add(BitmapFrame.Create(image));
                 enc.Save(ms);
-                return new Bitmap(new Bitmap(ms));
+                using (Bitmap bitmap = new Bitmap(ms))
+                {
+                    return new Bitmap(bitmap);
+                }
             }
             finally
             {

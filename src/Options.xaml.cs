@@ -141,7 +141,15 @@ namespace App.Views
         /// </param>
         private void OnSaveClick(object sender, RoutedEventArgs e)
         {
-            this.configuration.SetNumbers(new NumberSet(this.GetSelectedMode(), double.Parse(this.AmountBox.Text), int.Parse(this.CountBox.Text), this.GetPeriodCharacter(this.DailyRadio.IsChecked.Value, this.WeeklyRadio.IsChecked.Value, this.MonthlyRadio.IsChecked.Value, this.YearlyRadio.IsChecked.Value), double.Parse(this.SecondAmountBox.Text), int.Parse(this.SecondCountBox.Text), this.GetPeriodCharacter(this.SecondDailyRadio.IsChecked.Value, this.SecondWeeklyRadio.IsChecked.Value, this.SecondMonthlyRadio.IsChecked.Value, this.SecondYearlyRadio.IsChecked.Value)));
+            try
+            {
+                this.configuration.SetNumbers(new NumberSet(this.GetSelectedMode(), double.Parse(this.AmountBox.Text), int.Parse(this.CountBox.Text), this.GetPeriodCharacter(this.DailyRadio.IsChecked.Value, this.WeeklyRadio.IsChecked.Value, this.MonthlyRadio.IsChecked.Value, this.YearlyRadio.IsChecked.Value), double.Parse(this.SecondAmountBox.Text), int.Parse(this.SecondCountBox.Text), this.GetPeriodCharacter(this.SecondDailyRadio.IsChecked.Value, this.SecondWeeklyRadio.IsChecked.Value, this.SecondMonthlyRadio.IsChecked.Value, this.SecondYearlyRadio.IsChecked.Value)));
+            }
+            catch (Exception error) when (error is FormatException || error is OverflowException)
+            {
+                MessageBox.Show("Enter a number in each number box.");
+                return;
+            }
 
             Navigator.fy(new OverviewControl(this.configuration));
         }
@@ -271,7 +279,15 @@ namespace App.Views
         /// </param>
         private void OnNextClick(object sender, RoutedEventArgs e)
         {
-            this.configuration.SetNumbers(new NumberSet(this.GetSelectedMode(), double.Parse(this.AmountBox.Text), int.Parse(this.CountBox.Text), this.GetPeriodCharacter(this.DailyRadio.IsChecked.Value, this.WeeklyRadio.IsChecked.Value, this.MonthlyRadio.IsChecked.Value, this.YearlyRadio.IsChecked.Value), double.Parse(this.SecondAmountBox.Text), int.Parse(this.SecondCountBox.Text), this.GetPeriodCharacter(this.SecondDailyRadio.IsChecked.Value, this.SecondWeeklyRadio.IsChecked.Value, this.SecondMonthlyRadio.IsChecked.Value, this.SecondYearlyRadio.IsChecked.Value)));
+            try
+            {
+                this.configuration.SetNumbers(new NumberSet(this.GetSelectedMode(), double.Parse(this.AmountBox.Text), int.Parse(this.CountBox.Text), this.GetPeriodCharacter(this.DailyRadio.IsChecked.Value, this.WeeklyRadio.IsChecked.Value, this.MonthlyRadio.IsChecked.Value, this.YearlyRadio.IsChecked.Value), double.Parse(this.SecondAmountBox.Text), int.Parse(this.SecondCountBox.Text), this.GetPeriodCharacter(this.SecondDailyRadio.IsChecked.Value, this.SecondWeeklyRadio.IsChecked.Value, this.SecondMonthlyRadio.IsChecked.Value, this.SecondYearlyRadio.IsChecked.Value)));
+            }
+            catch (Exception error) when (error is FormatException || error is OverflowException)
+            {
+                MessageBox.Show("Enter a number in each number box.");
+                return;
+            }
 
             Navigator.fy(new ScheduleOptionsControl(this.configuration));
         }

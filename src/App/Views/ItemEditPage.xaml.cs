@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 namespace App.Views
@@ -20,7 +21,15 @@ namespace App.Views
 
 		private void OnSaveClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
+			try
+			{
+				this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
+			}
+			catch (Exception error) when (error is FormatException || error is OverflowException)
+			{
+				MessageBox.Show("Enter a number in each number box.");
+				return;
+			}
 			Navigator.Navigate(new OverviewControl(this.document));
 		}
 
@@ -33,13 +42,29 @@ namespace App.Views
 
 		private void OnOptionsClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
+			try
+			{
+				this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
+			}
+			catch (Exception error) when (error is FormatException || error is OverflowException)
+			{
+				MessageBox.Show("Enter a number in each number box.");
+				return;
+			}
 			Navigator.Navigate(new OptionsPage(this.document));
 		}
 
 		private void OnContactClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
+			try
+			{
+				this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
+			}
+			catch (Exception error) when (error is FormatException || error is OverflowException)
+			{
+				MessageBox.Show("Enter a number in each number box.");
+				return;
+			}
 			Navigator.Navigate(new ContactEditPage(this.document));
 		}
 	}

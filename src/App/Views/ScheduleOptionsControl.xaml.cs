@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 namespace App.Views
@@ -68,13 +69,29 @@ namespace App.Views
 
 		private void OnSaveClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			this.SaveFields();
+			try
+			{
+				this.SaveFields();
+			}
+			catch (Exception error) when (error is FormatException || error is OverflowException)
+			{
+				MessageBox.Show("Enter a number in each number box.");
+				return;
+			}
 			Navigator.Navigate(new OverviewControl(this.document));
 		}
 
 		private void OnBackClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			this.SaveFields();
+			try
+			{
+				this.SaveFields();
+			}
+			catch (Exception error) when (error is FormatException || error is OverflowException)
+			{
+				MessageBox.Show("Enter a number in each number box.");
+				return;
+			}
 			Navigator.Navigate(new PeriodSettingsView(this.document));
 		}
 	}
