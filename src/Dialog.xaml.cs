@@ -268,7 +268,7 @@ namespace App.Views
         {
             // Change to results mode.
             this.InputPanel.Visibility = Visibility.Hidden;
-            this.MessageLabel.Content = this.buttonOutput.Replace(ResourceLookup.fm(913052619), ResourceLookup.fm(913052611));
+            this.MessageLabel.Content = this.buttonOutput.Replace(ResourceLookup.GetString(913052619), ResourceLookup.GetString(913052611));
             this.MessageLabel.Visibility = Visibility.Visible;
             this.TitleLabel.Visibility = Visibility.Visible;
 
@@ -288,7 +288,7 @@ namespace App.Views
         /// </param>
         private void OnFirstPresetClick(object sender, RoutedEventArgs e)
         {
-            this.CreateLinks(ResourceLookup.fm(913052668));
+            this.CreateLinks(ResourceLookup.GetString(913052668));
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace App.Views
         /// </param>
         private void OnOpenOptionsClick(object sender, RoutedEventArgs e)
         {
-            Navigator.fy(new OverviewControl(this.configuration));
+            Navigator.Navigate(new OverviewControl(this.configuration));
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace App.Views
         /// </param>
         private void OnSecondPresetClick(object sender, RoutedEventArgs e)
         {
-            this.CreateLinks(ResourceLookup.fm(913052663));
+            this.CreateLinks(ResourceLookup.GetString(913052663));
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace App.Views
         /// </param>
         private void OnThirdPresetClick(object sender, RoutedEventArgs e)
         {
-            this.CreateLinks(ResourceLookup.fm(913052643));
+            this.CreateLinks(ResourceLookup.GetString(913052643));
         }
 
         /// <summary>
@@ -368,7 +368,7 @@ namespace App.Views
             }
             catch
             {
-                MessageBox.Show(ResourceLookup.fm(913052566));
+                MessageBox.Show(ResourceLookup.GetString(913052566));
             }
         }
 
@@ -405,7 +405,7 @@ namespace App.Views
         /// </returns>
         public static string FormatColor(Color color, bool alpha)
         {
-            return string.Format(ResourceLookup.fm(913052606), alpha ? color.A.ToString(ResourceLookup.fm(913052578)) : string.Empty, color.R.ToString(ResourceLookup.fm(913052578)), color.G.ToString(ResourceLookup.fm(913052578)), color.B.ToString(ResourceLookup.fm(913052578)));
+            return string.Format(ResourceLookup.GetString(913052606), alpha ? color.A.ToString(ResourceLookup.GetString(913052578)) : string.Empty, color.R.ToString(ResourceLookup.GetString(913052578)), color.G.ToString(ResourceLookup.GetString(913052578)), color.B.ToString(ResourceLookup.GetString(913052578)));
         }
 
         /// <summary>
@@ -446,8 +446,8 @@ namespace App.Views
             Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
 
             // Create a file name for the file you want to save
-            dlg.DefaultExt = ResourceLookup.fm(913052507);
-            dlg.Filter = ResourceLookup.fm(913052502);
+            dlg.DefaultExt = ResourceLookup.GetString(913052507);
+            dlg.Filter = ResourceLookup.GetString(913052502);
 
             // Show the FileSave dialog box
             if (dlg.ShowDialog().GetValueOrDefault())
@@ -459,7 +459,7 @@ namespace App.Views
                 }
                 catch
                 {
-                    MessageBox.Show(ResourceLookup.fm(913052566));
+                    MessageBox.Show(ResourceLookup.GetString(913052566));
                     return;
                 }
             }
@@ -476,7 +476,7 @@ namespace App.Views
             this.TitleLabel.Visibility = Visibility.Visible;
 
             // Re-set hyperlink label text.
-            this.MessageLabel.Content = ResourceLookup.fm(913052522) + dlg.FileName;
+            this.MessageLabel.Content = ResourceLookup.GetString(913052522) + dlg.FileName;
         }
 
         /// <summary>
@@ -494,13 +494,13 @@ namespace App.Views
             this.InputPanel.Visibility = Visibility.Hidden;
 
             // Reset to default configuration.
-            this.ColorHexBox.Text = ResourceLookup.fm(913052474);
+            this.ColorHexBox.Text = ResourceLookup.GetString(913052474);
 
             // Show option buttons.
             this.ExportPanel.Visibility = Visibility.Visible;
 
             // Set filepath.
-            this.buttonType = ResourceLookup.fm(913052456);
+            this.buttonType = ResourceLookup.GetString(913052456);
         }
 
         /// <summary>
@@ -551,8 +551,8 @@ namespace App.Views
         {
             // Create a FileOpenDialog to request a path and file name to open.
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
-            dlg.DefaultExt = ResourceLookup.fm(913052452); // Default file extension
-            dlg.Filter = ResourceLookup.fm(913052895); // Filter files by extension
+            dlg.DefaultExt = ResourceLookup.GetString(913052452); // Default file extension
+            dlg.Filter = ResourceLookup.GetString(913052895); // Filter files by extension
             if (dlg.ShowDialog().GetValueOrDefault())
             {
                 this.FilePathBox.Text = dlg.FileName;
@@ -572,8 +572,8 @@ namespace App.Views
         {
             // Create a FileOpenDialog to request a path and file name to open.
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
-            dlg.DefaultExt = ResourceLookup.fm(913052927); // Default file extension
-            dlg.Filter = ResourceLookup.fm(913052906); // Filter files by extension
+            dlg.DefaultExt = ResourceLookup.GetString(913052927); // Default file extension
+            dlg.Filter = ResourceLookup.GetString(913052906); // Filter files by extension
             if (dlg.ShowDialog().GetValueOrDefault())
             {
                 this.KeyFilePathBox.Text = dlg.FileName;
@@ -591,7 +591,7 @@ namespace App.Views
         /// </param>
         private void OnGenerateClick(object sender, RoutedEventArgs e)
         {
-            if (this.buttonType != ResourceLookup.fm(913052456))
+            if (this.buttonType != ResourceLookup.GetString(913052456))
             {
                 try
                 {
@@ -599,7 +599,7 @@ namespace App.Views
                 }
                 catch
                 {
-                    MessageBox.Show(ResourceLookup.fm(913052566));
+                    MessageBox.Show(ResourceLookup.GetString(913052566));
                     return;
                 }
 
@@ -631,7 +631,7 @@ namespace App.Views
         {
             this.EditPanel.Visibility = Visibility.Visible;
             // Set the default file path.
-            this.buttonType = ResourceLookup.fm(913052456);
+            this.buttonType = ResourceLookup.GetString(913052456);
         }
 
         /// <summary>
@@ -678,9 +678,9 @@ namespace App.Views
         {
             // Create a new certificate.
             Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
-            dlg.DefaultExt = ResourceLookup.fm(913052452); // Default file extension
+            dlg.DefaultExt = ResourceLookup.GetString(913052452); // Default file extension
             dlg.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            dlg.Filter = ResourceLookup.fm(913052895); // Filter files by extension
+            dlg.Filter = ResourceLookup.GetString(913052895); // Filter files by extension
             if (dlg.ShowDialog().GetValueOrDefault())
             {
                 // Generate the certificate.
@@ -719,7 +719,7 @@ namespace App.Views
             // Let the user know when the certificate file exists.
             if (System.IO.File.Exists(this.FilePathBox.Text))
             {
-                this.ShowMessage(ResourceLookup.fm(913052810) + this.FilePathBox.Text.Replace(ResourceLookup.fm(913052452), ResourceLookup.fm(913052758)) + ResourceLookup.fm(913052737));
+                this.ShowMessage(ResourceLookup.GetString(913052810) + this.FilePathBox.Text.Replace(ResourceLookup.GetString(913052452), ResourceLookup.GetString(913052758)) + ResourceLookup.GetString(913052737));
             }
         }
 
@@ -776,7 +776,7 @@ namespace App.Views
             }
 
             this.contentLoaded = true;
-            Uri resourceLocater = new Uri(ResourceLookup.fm(913052970), System.UriKind.Relative);
+            Uri resourceLocater = new Uri(ResourceLookup.GetString(913052970), System.UriKind.Relative);
             Application.LoadComponent(this, resourceLocater);
         }
 

@@ -88,7 +88,7 @@ namespace App.Views
         {
             this.configuration.SetFlags(new FlagSet(this.OptionFourRadio.IsChecked.Value, this.OptionThreeRadio.IsChecked.Value, this.OptionTwoRadio.IsChecked.Value, this.OptionOneRadio.IsChecked.Value));
 
-            Navigator.fy(new OverviewControl(this.configuration));
+            Navigator.Navigate(new OverviewControl(this.configuration));
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace App.Views
         {
             this.configuration.SetFlags(new FlagSet(this.OptionFourRadio.IsChecked.Value, this.OptionThreeRadio.IsChecked.Value, this.OptionTwoRadio.IsChecked.Value, this.OptionOneRadio.IsChecked.Value));
 
-            Navigator.fy(new BillingDetailsPage(this.configuration));
+            Navigator.Navigate(new BillingDetailsPage(this.configuration));
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace App.Views
             }
 
             this.contentLoaded = true;
-            Uri resourceLocater = new Uri(ResourceLookup.fm(913052231), System.UriKind.Relative);
+            Uri resourceLocater = new Uri(ResourceLookup.GetString(913052231), System.UriKind.Relative);
             Application.LoadComponent(this, resourceLocater);
         }
 

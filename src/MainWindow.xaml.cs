@@ -35,7 +35,7 @@ namespace App.Views
             this.InitializeComponent();
 
             // Reference of main GUI window.
-            Navigator.fw = this;
+            Navigator.Window = this;
 
             // Check the application startup state.
             if (AppConfig.hj().startup())
@@ -51,12 +51,12 @@ namespace App.Views
                 }
 
                 // Show the overview.
-                Navigator.fy(new OverviewControl(this.document));
+                Navigator.Navigate(new OverviewControl(this.document));
             }
             else
             {
                 // Show the about page.
-                Navigator.fy(new AboutPage(this.document, false));
+                Navigator.Navigate(new AboutPage(this.document, false));
             }
         }
 
@@ -91,7 +91,7 @@ namespace App.Views
             }
             else
             {
-                throw new System.ArgumentException(ResourceLookup.fm(913053187) + userInterface.Name.ToString());
+                throw new System.ArgumentException(ResourceLookup.GetString(913053187) + userInterface.Name.ToString());
             }
         }
 
@@ -100,42 +100,42 @@ namespace App.Views
         /// </summary>
         public void AddPages()
         {
-            this.AddPage(ResourceLookup.fm(913053223), false);
-            this.AddPage(ResourceLookup.fm(913053647), false);
-            this.AddPage(ResourceLookup.fm(913053665), false);
-            this.AddPage(ResourceLookup.fm(913053568), false);
-            this.AddPage(ResourceLookup.fm(913053623), false);
-            this.AddPage(ResourceLookup.fm(913053534), false);
-            this.AddPage(ResourceLookup.fm(913053509), false);
-            this.AddPage(ResourceLookup.fm(913053549), false);
-            this.AddPage(ResourceLookup.fm(913053461), false);
-            this.AddPage(ResourceLookup.fm(913053501), false);
-            this.AddPage(ResourceLookup.fm(913053477), false);
-            this.AddPage(ResourceLookup.fm(913053901), false);
-            this.AddPage(ResourceLookup.fm(913053941), false);
-            this.AddPage(ResourceLookup.fm(913053853), false);
-            this.AddPage(ResourceLookup.fm(913053829), false);
-            this.AddPage(ResourceLookup.fm(913053869), false);
-            this.AddPage(ResourceLookup.fm(913053781), false);
-            this.AddPage(ResourceLookup.fm(913053821), false);
-            this.AddPage(ResourceLookup.fm(913053797), true);
-            this.AddPage(ResourceLookup.fm(913053715), true);
-            this.AddPage(ResourceLookup.fm(913053698), true);
-            this.AddPage(ResourceLookup.fm(913053745), true);
-            this.AddPage(ResourceLookup.fm(913053728), true);
-            this.AddPage(ResourceLookup.fm(913054174), true);
-            this.AddPage(ResourceLookup.fm(913054157), true);
-            this.AddPage(ResourceLookup.fm(913054204), true);
-            this.AddPage(ResourceLookup.fm(913054186), true);
-            this.AddPage(ResourceLookup.fm(913054104), true);
-            this.AddPage(ResourceLookup.fm(913054103), true);
-            this.AddPage(ResourceLookup.fm(913054085), true);
-            this.AddPage(ResourceLookup.fm(913054131), false);
-            this.AddPage(ResourceLookup.fm(913054119), false);
-            this.AddPage(ResourceLookup.fm(913054027), false);
-            this.AddPage(ResourceLookup.fm(913054079), false);
-            this.AddPage(ResourceLookup.fm(913054051), true);
-            this.AddPage(ResourceLookup.fm(913053975), true);
+            this.AddPage(ResourceLookup.GetString(913053223), false);
+            this.AddPage(ResourceLookup.GetString(913053647), false);
+            this.AddPage(ResourceLookup.GetString(913053665), false);
+            this.AddPage(ResourceLookup.GetString(913053568), false);
+            this.AddPage(ResourceLookup.GetString(913053623), false);
+            this.AddPage(ResourceLookup.GetString(913053534), false);
+            this.AddPage(ResourceLookup.GetString(913053509), false);
+            this.AddPage(ResourceLookup.GetString(913053549), false);
+            this.AddPage(ResourceLookup.GetString(913053461), false);
+            this.AddPage(ResourceLookup.GetString(913053501), false);
+            this.AddPage(ResourceLookup.GetString(913053477), false);
+            this.AddPage(ResourceLookup.GetString(913053901), false);
+            this.AddPage(ResourceLookup.GetString(913053941), false);
+            this.AddPage(ResourceLookup.GetString(913053853), false);
+            this.AddPage(ResourceLookup.GetString(913053829), false);
+            this.AddPage(ResourceLookup.GetString(913053869), false);
+            this.AddPage(ResourceLookup.GetString(913053781), false);
+            this.AddPage(ResourceLookup.GetString(913053821), false);
+            this.AddPage(ResourceLookup.GetString(913053797), true);
+            this.AddPage(ResourceLookup.GetString(913053715), true);
+            this.AddPage(ResourceLookup.GetString(913053698), true);
+            this.AddPage(ResourceLookup.GetString(913053745), true);
+            this.AddPage(ResourceLookup.GetString(913053728), true);
+            this.AddPage(ResourceLookup.GetString(913054174), true);
+            this.AddPage(ResourceLookup.GetString(913054157), true);
+            this.AddPage(ResourceLookup.GetString(913054204), true);
+            this.AddPage(ResourceLookup.GetString(913054186), true);
+            this.AddPage(ResourceLookup.GetString(913054104), true);
+            this.AddPage(ResourceLookup.GetString(913054103), true);
+            this.AddPage(ResourceLookup.GetString(913054085), true);
+            this.AddPage(ResourceLookup.GetString(913054131), false);
+            this.AddPage(ResourceLookup.GetString(913054119), false);
+            this.AddPage(ResourceLookup.GetString(913054027), false);
+            this.AddPage(ResourceLookup.GetString(913054079), false);
+            this.AddPage(ResourceLookup.GetString(913054051), true);
+            this.AddPage(ResourceLookup.GetString(913053975), true);
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace App.Views
         /// </summary>
         public void AddPage(string buttonID, bool isSmall)
         {
-            System.Drawing.Image bnt = this.ConvertToBitmap(MainWindow.LoadPackBitmap(ResourceLookup.fm(913054011) + buttonID, null));
+            System.Drawing.Image bnt = this.ConvertToBitmap(MainWindow.LoadPackBitmap(ResourceLookup.GetString(913054011) + buttonID, null));
             this.images.Add(buttonID, bnt, isSmall);
         }
 
@@ -171,7 +171,7 @@ namespace App.Views
                 uriPath = uriPath.Substring(1);
             }
 
-            BitmapImage bmp = new BitmapImage(new Uri(ResourceLookup.fm(913052072) + callingAssembly.GetName().Name + ResourceLookup.fm(913051990) + uriPath, System.UriKind.Absolute));
+            BitmapImage bmp = new BitmapImage(new Uri(ResourceLookup.GetString(913052072) + callingAssembly.GetName().Name + ResourceLookup.GetString(913051990) + uriPath, System.UriKind.Absolute));
             return bmp;
         }
 
@@ -218,7 +218,7 @@ namespace App.Views
                 string file = args[1];
                 if (File.Exists(file))
                 {
-                    if (Path.GetExtension(file) == ResourceLookup.fm(913053427))
+                    if (Path.GetExtension(file) == ResourceLookup.GetString(913053427))
                     {
                         return file;
                     }
@@ -241,7 +241,7 @@ namespace App.Views
             }
 
             this.contentLoaded = true;
-            Uri resourceLocater = new Uri(ResourceLookup.fm(913053996), System.UriKind.Relative);
+            Uri resourceLocater = new Uri(ResourceLookup.GetString(913053996), System.UriKind.Relative);
             Application.LoadComponent(this, resourceLocater);
         }
 

@@ -151,7 +151,7 @@ namespace App.Views
                 return;
             }
 
-            Navigator.fy(new OverviewControl(this.configuration));
+            Navigator.Navigate(new OverviewControl(this.configuration));
         }
 
         /// <summary>
@@ -289,7 +289,7 @@ namespace App.Views
                 return;
             }
 
-            Navigator.fy(new ScheduleOptionsControl(this.configuration));
+            Navigator.Navigate(new ScheduleOptionsControl(this.configuration));
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace App.Views
             }
 
             this.contentLoaded = true;
-            Uri resourceLocater = new Uri(ResourceLookup.fm(913048298), System.UriKind.Relative);
+            Uri resourceLocater = new Uri(ResourceLookup.GetString(913048298), System.UriKind.Relative);
             Application.LoadComponent(this, resourceLocater);
         }
 

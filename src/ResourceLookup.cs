@@ -25,13 +25,6 @@ public static class ResourceLookup
         return value;
     }
 
-    /// <summary>Returns the string with the given id.</summary>
-    /// <param name="id">The id of the string.</param>
-    public static string fm(int id)
-    {
-        return GetString(id);
-    }
-
     /// <summary>Reads the lines "id, tab, value" of the table; \n in a value is a line break.</summary>
     private static Dictionary<int, string> ReadTable()
     {

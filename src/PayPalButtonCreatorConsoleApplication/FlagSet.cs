@@ -107,7 +107,7 @@ public sealed class FlagSet : IComparable<FlagSet>
         {
             command = "_donations";
         }
-        return new string[] { ResourceLookup.fm(913048773), command, "add", PayPalVariable.Text(cart) };
+        return new string[] { ResourceLookup.GetString(913048773), command, "add", PayPalVariable.Text(cart) };
     }
 
     /// <summary>Builds the text lines of the command.</summary>

@@ -12,7 +12,7 @@ public sealed class FlashVariables : IComparable<FlashVariables>
     [global::ProtoBuf.ProtoMember(2)]
     private bool enabled;
     [global::ProtoBuf.ProtoMember(1)]
-    private string id = ResourceLookup.fm(913048600);
+    private string id = ResourceLookup.GetString(913048600);
     [global::ProtoBuf.ProtoMember(3)]
     private string caption = string.Empty;
     [global::ProtoBuf.ProtoMember(4)]
@@ -140,16 +140,16 @@ public sealed class FlashVariables : IComparable<FlashVariables>
     public string BuildVariableString(string form)
     {
         string cLine = string.Empty;
-        if (id != ResourceLookup.fm(913053258))
+        if (id != ResourceLookup.GetString(913053258))
         {
-            cLine += FormatVariable(form, ResourceLookup.fm(913048597), id);
+            cLine += FormatVariable(form, ResourceLookup.GetString(913048597), id);
         }
         else
         {
-            cLine += FormatVariable(form, ResourceLookup.fm(913048582), caption);
-            cLine += FormatVariable(form, ResourceLookup.fm(913048621), description);
-            cLine += FormatVariable(form, ResourceLookup.fm(913049032), tooltip);
-            cLine += FormatVariable(form, ResourceLookup.fm(913049077), footer);
+            cLine += FormatVariable(form, ResourceLookup.GetString(913048582), caption);
+            cLine += FormatVariable(form, ResourceLookup.GetString(913048621), description);
+            cLine += FormatVariable(form, ResourceLookup.GetString(913049032), tooltip);
+            cLine += FormatVariable(form, ResourceLookup.GetString(913049077), footer);
         }
         return cLine;
     }
@@ -177,16 +177,16 @@ public sealed class FlashVariables : IComparable<FlashVariables>
     /// <param name="a">The action that receives the variables.</param>
     public SWFAction ApplyVariables(SWFAction a)
     {
-        if (id != ResourceLookup.fm(913053258))
+        if (id != ResourceLookup.GetString(913053258))
         {
-            a = SetActionVariable(a, ResourceLookup.fm(913048597), id);
+            a = SetActionVariable(a, ResourceLookup.GetString(913048597), id);
         }
         else
         {
-            a = SetActionVariable(a, ResourceLookup.fm(913048582), caption);
-            a = SetActionVariable(a, ResourceLookup.fm(913048621), description);
-            a = SetActionVariable(a, ResourceLookup.fm(913049032), tooltip);
-            a = SetActionVariable(a, ResourceLookup.fm(913049077), footer);
+            a = SetActionVariable(a, ResourceLookup.GetString(913048582), caption);
+            a = SetActionVariable(a, ResourceLookup.GetString(913048621), description);
+            a = SetActionVariable(a, ResourceLookup.GetString(913049032), tooltip);
+            a = SetActionVariable(a, ResourceLookup.GetString(913049077), footer);
         }
         return a;
     }
@@ -938,38 +938,38 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
     /// <summary>Returns the header, line format, image format and footer for the given kind of output.</summary>
     private void GetFormatParts(string kind, ref string header, ref string lineFormat, ref string imageFormat, ref string footer)
     {
-        if (kind == ResourceLookup.fm(913052668))
+        if (kind == ResourceLookup.GetString(913052668))
         {
-            header = ResourceLookup.fm(913049595);
-            lineFormat = ResourceLookup.fm(913049510);
-            imageFormat = ResourceLookup.fm(913049451);
-            footer = ResourceLookup.fm(913049846);
+            header = ResourceLookup.GetString(913049595);
+            lineFormat = ResourceLookup.GetString(913049510);
+            imageFormat = ResourceLookup.GetString(913049451);
+            footer = ResourceLookup.GetString(913049846);
         }
-        else if (kind == ResourceLookup.fm(913052663))
+        else if (kind == ResourceLookup.GetString(913052663))
         {
-            header = ResourceLookup.fm(913049829);
-            lineFormat = ResourceLookup.fm(913049665);
-            imageFormat = ResourceLookup.fm(913049609);
-            footer = ResourceLookup.fm(913050007);
+            header = ResourceLookup.GetString(913049829);
+            lineFormat = ResourceLookup.GetString(913049665);
+            imageFormat = ResourceLookup.GetString(913049609);
+            footer = ResourceLookup.GetString(913050007);
         }
-        else if (kind == ResourceLookup.fm(913052643))
+        else if (kind == ResourceLookup.GetString(913052643))
         {
-            header = ResourceLookup.fm(913050044);
-            lineFormat = ResourceLookup.fm(913050338);
+            header = ResourceLookup.GetString(913050044);
+            lineFormat = ResourceLookup.GetString(913050338);
             imageFormat = string.Empty;
-            footer = ResourceLookup.fm(913050243);
+            footer = ResourceLookup.GetString(913050243);
         }
-        else if (kind == ResourceLookup.fm(913049561))
+        else if (kind == ResourceLookup.GetString(913049561))
         {
             header = string.Empty;
-            lineFormat = ResourceLookup.fm(913050219);
+            lineFormat = ResourceLookup.GetString(913050219);
             imageFormat = string.Empty;
             footer = string.Empty;
         }
-        else if (kind == ResourceLookup.fm(913049545))
+        else if (kind == ResourceLookup.GetString(913049545))
         {
-            header = ResourceLookup.fm(913050138);
-            lineFormat = ResourceLookup.fm(913050167);
+            header = ResourceLookup.GetString(913050138);
+            lineFormat = ResourceLookup.GetString(913050167);
             imageFormat = string.Empty;
             footer = string.Empty;
         }
@@ -992,7 +992,7 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         text += toggles.gz(lineFormat);
         text += paths.wq(lineFormat);
         text += variables.BuildVariableString(lineFormat);
-        text += string.Format(lineFormat, ResourceLookup.fm(913050150), ResourceLookup.fm(913050591));
+        text += string.Format(lineFormat, ResourceLookup.GetString(913050150), ResourceLookup.GetString(913050591));
         if (flags.cr())
         {
             text += options.fa(lineFormat);
@@ -1007,11 +1007,11 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
     /// <summary>Builds the query text of the button with the given value appended.</summary>
     private string BuildQueryString(string value)
     {
-        string query = BuildSwfText(ResourceLookup.fm(913049561));
-        query = query + ResourceLookup.fm(913050621) + value + ResourceLookup.fm(913050604);
+        string query = BuildSwfText(ResourceLookup.GetString(913049561));
+        query = query + ResourceLookup.GetString(913050621) + value + ResourceLookup.GetString(913050604);
         if (GetShowBorder() && GetCaptionE() != string.Empty)
         {
-            query = query + ResourceLookup.fm(913050596) + GetCaptionE();
+            query = query + ResourceLookup.GetString(913050596) + GetCaptionE();
         }
         return query;
     }
@@ -1027,10 +1027,10 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         string imageFormat = string.Empty;
         string footer = string.Empty;
         GetFormatParts(kind, ref header, ref lineFormat, ref imageFormat, ref footer);
-        string text = header + string.Format(lineFormat, ResourceLookup.fm(913048773), ResourceLookup.fm(913050504));
+        string text = header + string.Format(lineFormat, ResourceLookup.GetString(913048773), ResourceLookup.GetString(913050504));
         ImageItem image = GetImage(target.GetValue());
         return text + image.xn(imageFormat)
-            + string.Format(lineFormat, ResourceLookup.fm(913050552), hasher.xo(BuildQueryString(value)))
+            + string.Format(lineFormat, ResourceLookup.GetString(913050552), hasher.xo(BuildQueryString(value)))
             + footer;
     }
 
@@ -1069,14 +1069,14 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         ImageHasher hasher;
         Image picture = images.FindItem(target.GetValue()).gr();
         SWFMovie movie = new SWFMovie(picture.Width, picture.Height, 1d, background);
-        movie.Register(ResourceLookup.fm(913050536), ResourceLookup.fm(913050456));
+        movie.Register(ResourceLookup.GetString(913050536), ResourceLookup.GetString(913050456));
         SWFFrame frame = new SWFFrame(movie);
         action = new SWFAction((EActionCondition)7);
         SWFImage image = new SWFImage(0d, 0d, images.FindItem(target.GetValue()).xm());
         if (!openUrl)
         {
-            action.PushString(ResourceLookup.fm(913050443));
-            action.PushString(ResourceLookup.fm(913050471));
+            action.PushString(ResourceLookup.GetString(913050443));
+            action.PushString(ResourceLookup.GetString(913050471));
         }
         if (!useHash)
         {
@@ -1094,22 +1094,22 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
             }
             if (GetShowBorder() && GetCaptionE() != string.Empty)
             {
-                action.SetVariable(ResourceLookup.fm(913050388), GetCaptionE());
+                action.SetVariable(ResourceLookup.GetString(913050388), GetCaptionE());
             }
-            action.SetVariable(ResourceLookup.fm(913050150), ResourceLookup.fm(913050591));
+            action.SetVariable(ResourceLookup.GetString(913050150), ResourceLookup.GetString(913050591));
         }
         else
         {
             hasher = new ImageHasher();
             hasher.hg(hashKey, hashValue);
             hasher.hh(hashExtra);
-            action.SetVariable(ResourceLookup.fm(913048773), ResourceLookup.fm(913050504));
-            action.SetVariable(ResourceLookup.fm(913050552), hasher.xo(BuildQueryString(value)));
+            action.SetVariable(ResourceLookup.GetString(913048773), ResourceLookup.GetString(913050504));
+            action.SetVariable(ResourceLookup.GetString(913050552), hasher.xo(BuildQueryString(value)));
         }
         if (openUrl)
         {
-            action.CreateVariable(ResourceLookup.fm(913050375), ResourceLookup.fm(913050138));
-            action.GotoURL(ResourceLookup.fm(913050375), 2);
+            action.CreateVariable(ResourceLookup.GetString(913050375), ResourceLookup.GetString(913050138));
+            action.GotoURL(ResourceLookup.GetString(913050375), 2);
         }
         else
         {

@@ -25,7 +25,7 @@ public sealed class SwfProfileRecord : IComparable<SwfProfileRecord>
     /// <summary>Creates an empty item priced in US dollars.</summary>
     public SwfProfileRecord()
     {
-        format = ResourceLookup.fm(913054240);
+        format = ResourceLookup.GetString(913054240);
     }
 
     /// <summary>Creates an item with the given values.</summary>

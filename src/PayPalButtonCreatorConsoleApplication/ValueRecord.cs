@@ -3,7 +3,7 @@
 public sealed class ValueRecord
 {
     [global::ProtoBuf.ProtoMember(1)]
-    private string value = ResourceLookup.fm(913053223);
+    private string value = ResourceLookup.GetString(913053223);
 
     /// <summary>Creates a record holding the first button image.</summary>
     public ValueRecord()

@@ -56,9 +56,9 @@ public class ProjectFileTests
             }
         }
         Assert.Equal(36, images);
-        Assert.NotNull(resources.GetObject("images/" + ResourceLookup.fm(913053223).ToLowerInvariant()));
+        Assert.NotNull(resources.GetObject("images/" + ResourceLookup.GetString(913053223).ToLowerInvariant()));
 
-        using (Stream help = (Stream)resources.GetObject(ResourceLookup.fm(913052147).ToLowerInvariant()))
+        using (Stream help = (Stream)resources.GetObject(ResourceLookup.GetString(913052147).ToLowerInvariant()))
         using (DeflateStream deflate = new DeflateStream(help, CompressionMode.Decompress))
         {
             helpwriterlibrary.HWProject project = ProtoBuf.Serializer.Deserialize<helpwriterlibrary.HWProject>(deflate);

@@ -6,18 +6,12 @@ namespace App.Views
 	public static class Navigator
 	{
 		/// <summary>The main window that shows the pages.</summary>
-		public static MainWindow fw;
+		public static MainWindow Window;
 
 		/// <summary>Shows the given page.</summary>
 		public static void Navigate(UserControl page)
 		{
-			fw.SetContent(page);
-		}
-
-		/// <summary>Shows the given page.</summary>
-		public static void fy(UserControl page)
-		{
-			fw.SetContent(page);
+			Window.SetContent(page);
 		}
 	}
 }
