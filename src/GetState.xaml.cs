@@ -96,10 +96,10 @@ namespace App.Views
         /// </summary>
         private void UpdateFromSettings()
         {
-            this.OptionOneRadio.IsChecked = this.configuration.GetFlags().ct();
-            this.OptionFourRadio.IsChecked = this.configuration.GetFlags().cq();
-            this.OptionThreeRadio.IsChecked = this.configuration.GetFlags().cr();
-            this.OptionTwoRadio.IsChecked = this.configuration.GetFlags().cs();
+            this.OptionOneRadio.IsChecked = this.configuration.GetFlags().GetBuyNow();
+            this.OptionFourRadio.IsChecked = this.configuration.GetFlags().GetCart();
+            this.OptionThreeRadio.IsChecked = this.configuration.GetFlags().GetSubscription();
+            this.OptionTwoRadio.IsChecked = this.configuration.GetFlags().GetDonation();
         }
 
         /// <summary>

@@ -18,58 +18,58 @@ public sealed class ButtonRecord : IComparable<ButtonRecord>
     }
 
     /// <summary>Creates a record with the given values.</summary>
-    public ButtonRecord(string gc, string gd, int xd)
+    public ButtonRecord(string returnUrl, string cancelUrl, int returnMethod)
     {
-        returnUrl = gc;
-        cancelUrl = gd;
-        returnMethod = xd;
+        this.returnUrl = returnUrl;
+        this.cancelUrl = cancelUrl;
+        this.returnMethod = returnMethod;
     }
 
     /// <summary>Compares the values of this record with another one.</summary>
     /// <param name="other">The record to compare with this instance.</param>
     public int CompareTo(ButtonRecord other)
     {
-        if (returnUrl != other.gc())
+        if (returnUrl != other.GetReturnUrl())
         {
-            return (returnUrl.CompareTo(other.gc()));
+            return (returnUrl.CompareTo(other.GetReturnUrl()));
         }
-        if (cancelUrl != other.gd())
+        if (cancelUrl != other.GetCancelUrl())
         {
-            return (cancelUrl.CompareTo(other.gd()));
+            return (cancelUrl.CompareTo(other.GetCancelUrl()));
         }
-        if (returnMethod != other.xd())
+        if (returnMethod != other.GetReturnMethod())
         {
-            return (returnMethod.CompareTo(other.xd()));
+            return (returnMethod.CompareTo(other.GetReturnMethod()));
         }
         return (0);
     }
 
-    public string gc()
+    public string GetReturnUrl()
     {
         return returnUrl;
     }
 
-    public string gd()
+    public string GetCancelUrl()
     {
         return cancelUrl;
     }
 
-    public int xd()
+    public int GetReturnMethod()
     {
         return returnMethod;
     }
 
-    public void gc(string a)
+    public void SetReturnUrl(string a)
     {
         returnUrl = a;
     }
 
-    public void gd(string a)
+    public void SetCancelUrl(string a)
     {
         cancelUrl = a;
     }
 
-    public void gc(int a)
+    public void SetReturnMethod(int a)
     {
         returnMethod = a;
     }
@@ -82,14 +82,14 @@ public sealed class ButtonRecord : IComparable<ButtonRecord>
 
     /// <summary>Builds a text line for each variable that has a value.</summary>
     /// <param name="form">The format used for each variable line.</param>
-    public string xe(string form)
+    public string BuildVariableString(string form)
     {
         return PayPalVariable.Format(form, Variables());
     }
 
     /// <summary>Sets the variables in an SWFAction object.</summary>
     /// <param name="a">The action that receives the variables.</param>
-    public SWFAction gc(SWFAction a)
+    public SWFAction ApplyVariables(SWFAction a)
     {
         return PayPalVariable.Set(a, Variables());
     }

@@ -17,19 +17,19 @@ public sealed class ContactRecord
     }
 
     /// <summary>Creates a record with the given values.</summary>
-    public ContactRecord(string cx, string cz, string phone)
+    public ContactRecord(string business, string email, string phone)
     {
-        business = cx;
-        email = cz;
+        this.business = business;
+        this.email = email;
         this.phone = phone;
     }
 
-    public string cx()
+    public string GetBusiness()
     {
         return business;
     }
 
-    public string cz()
+    public string GetEmail()
     {
         return email;
     }
@@ -39,12 +39,12 @@ public sealed class ContactRecord
         return phone;
     }
 
-    public void cx(string a)
+    public void SetBusiness(string a)
     {
         business = a;
     }
 
-    public void cy(string a)
+    public void SetEmail(string a)
     {
         email = a;
     }
@@ -57,14 +57,14 @@ public sealed class ContactRecord
 
     /// <summary>Builds a text line for each variable that has a value.</summary>
     /// <param name="form">The format used for each variable line.</param>
-    public string wq(string form)
+    public string BuildVariableString(string form)
     {
         return PayPalVariable.Format(form, Variables());
     }
 
     /// <summary>Sets the variables in an SWFAction object.</summary>
     /// <param name="a">The action that receives the variables.</param>
-    public SWFAction cx(SWFAction a)
+    public SWFAction ApplyVariables(SWFAction a)
     {
         return PayPalVariable.Set(a, Variables());
     }

@@ -20,73 +20,73 @@ public sealed class FlagSet : IComparable<FlagSet>
     }
 
     /// <summary>Creates a set with the given kind.</summary>
-    public FlagSet(bool cq, bool cr, bool cs, bool ct)
+    public FlagSet(bool cart, bool subscription, bool donation, bool buyNow)
     {
-        cart = cq;
-        subscription = cr;
-        donation = cs;
-        buyNow = ct;
+        this.cart = cart;
+        this.subscription = subscription;
+        this.donation = donation;
+        this.buyNow = buyNow;
     }
 
     /// <summary>Compares the values of this set with another one.</summary>
     /// <param name="other">The set to compare with this instance.</param>
     public int CompareTo(FlagSet other)
     {
-        if (cart != other.cq())
+        if (cart != other.GetCart())
         {
-            return (cart.CompareTo(other.cq()));
+            return (cart.CompareTo(other.GetCart()));
         }
-        if (subscription != other.cr())
+        if (subscription != other.GetSubscription())
         {
-            return (subscription.CompareTo(other.cr()));
+            return (subscription.CompareTo(other.GetSubscription()));
         }
-        if (donation != other.cs())
+        if (donation != other.GetDonation())
         {
-            return (donation.CompareTo(other.cs()));
+            return (donation.CompareTo(other.GetDonation()));
         }
-        if (buyNow != other.ct())
+        if (buyNow != other.GetBuyNow())
         {
-            return (buyNow.CompareTo(other.ct()));
+            return (buyNow.CompareTo(other.GetBuyNow()));
         }
         return (0);
     }
 
-    public bool cq()
+    public bool GetCart()
     {
         return cart;
     }
 
-    public bool cr()
+    public bool GetSubscription()
     {
         return subscription;
     }
 
-    public bool cs()
+    public bool GetDonation()
     {
         return donation;
     }
 
-    public bool ct()
+    public bool GetBuyNow()
     {
         return buyNow;
     }
 
-    public void cq(bool a)
+    public void SetCart(bool a)
     {
         cart = a;
     }
 
-    public void cr(bool a)
+    public void SetSubscription(bool a)
     {
         subscription = a;
     }
 
-    public void cs(bool a)
+    public void SetDonation(bool a)
     {
         donation = a;
     }
 
-    public void ct(bool a)
+    public void SetBuyNow(bool a)
     {
         buyNow = a;
     }
@@ -112,14 +112,14 @@ public sealed class FlagSet : IComparable<FlagSet>
 
     /// <summary>Builds the text lines of the command.</summary>
     /// <param name="form">The format used for each variable line.</param>
-    public string cq(string form)
+    public string BuildVariableString(string form)
     {
         return PayPalVariable.Format(form, Variables());
     }
 
     /// <summary>Sets the command in an SWFAction object.</summary>
     /// <param name="a">The action that receives the variables.</param>
-    public SWFAction cq(SWFAction a)
+    public SWFAction ApplyVariables(SWFAction a)
     {
         return PayPalVariable.Set(a, Variables());
     }

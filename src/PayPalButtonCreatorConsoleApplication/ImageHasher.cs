@@ -16,14 +16,14 @@ public sealed class ImageHasher
     /// <summary>Loads the merchant's PKCS#12 key file.</summary>
     /// <param name="keyFile">The path of the key file.</param>
     /// <param name="password">The password of the key file.</param>
-    public void hg(string keyFile, string password)
+    public void LoadKey(string keyFile, string password)
     {
         signer = new X509Certificate2(keyFile, password, X509KeyStorageFlags.Exportable);
     }
 
     /// <summary>Loads PayPal's public certificate from a PEM file.</summary>
     /// <param name="certificateFile">The path of the certificate file.</param>
-    public void hh(string certificateFile)
+    public void LoadCertificate(string certificateFile)
     {
         StringBuilder base64 = new StringBuilder();
         foreach (string line in File.ReadAllLines(certificateFile))
@@ -39,7 +39,7 @@ public sealed class ImageHasher
     /// <summary>Signs the text and encrypts it for PayPal.</summary>
     /// <param name="text">The button's variables.</param>
     /// <returns>The encrypted value as a PKCS#7 block.</returns>
-    public string xo(string text)
+    public string Encrypt(string text)
     {
         SignedCms signedCms = new SignedCms(new ContentInfo(Encoding.UTF8.GetBytes(text)), false);
         CmsSigner cmsSigner = new CmsSigner(signer);

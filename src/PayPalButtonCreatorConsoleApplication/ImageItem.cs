@@ -17,26 +17,26 @@ public sealed class ImageItem
     }
 
     /// <summary>Returns the name of the image.</summary>
-    public string xj()
+    public string GetName()
     {
         return name;
     }
 
     /// <summary>Returns the image.</summary>
-    public Image gr()
+    public Image GetImage()
     {
         return image;
     }
 
     /// <summary>Returns the image as a bitmap.</summary>
-    public Bitmap xm()
+    public Bitmap GetBitmap()
     {
         return new Bitmap(image);
     }
 
     /// <summary>Builds the image line of the button.</summary>
     /// <param name="form">The format of the line; an empty format gives an empty line.</param>
-    public string xn(string form)
+    public string BuildImageString(string form)
     {
         return string.Format(form, name);
     }

@@ -431,42 +431,42 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
 
     public bool GetShowBorder()
     {
-        return flags.cq();
+        return flags.GetCart();
     }
 
     public bool GetShowLegend()
     {
-        return flags.cr();
+        return flags.GetSubscription();
     }
 
     public bool GetAutoScale()
     {
-        return flags.cs();
+        return flags.GetDonation();
     }
 
     public bool GetLoop()
     {
-        return flags.ct();
+        return flags.GetBuyNow();
     }
 
     public void SetShowBorder(bool a)
     {
-        flags.cq(a);
+        flags.SetCart(a);
     }
 
     public void SetShowLegend(bool a)
     {
-        flags.cr(a);
+        flags.SetSubscription(a);
     }
 
     public void SetAutoScale(bool a)
     {
-        flags.cs(a);
+        flags.SetDonation(a);
     }
 
     public void SetLoop(bool a)
     {
-        flags.ct(a);
+        flags.SetBuyNow(a);
     }
 
     public string GetVariableId()
@@ -551,12 +551,12 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
 
     public string GetPathA()
     {
-        return paths.cx();
+        return paths.GetBusiness();
     }
 
     public string GetPathB()
     {
-        return paths.cz();
+        return paths.GetEmail();
     }
 
     public string GetTextD()
@@ -613,12 +613,12 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
 
     public void SetPathA(string a)
     {
-        paths.cx(a);
+        paths.SetBusiness(a);
     }
 
     public void SetPathB(string a)
     {
-        paths.cy(a);
+        paths.SetEmail(a);
     }
 
     public void SetTextD(string a)
@@ -713,202 +713,202 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
 
     public bool GetOptionA()
     {
-        return options.fa();
+        return options.GetRecurring();
     }
 
     public bool GetOptionB()
     {
-        return options.fb();
+        return options.GetReattempt();
     }
 
     public bool GetOptionC()
     {
-        return options.fc();
+        return options.GetModify();
     }
 
     public int GetNumberA()
     {
-        return numbers.gl();
+        return numbers.GetTrials();
     }
 
     public int GetNumberB()
     {
-        return options.wu();
+        return options.GetTimes();
     }
 
     public double GetNumberC()
     {
-        return options.wv();
+        return options.GetAmount();
     }
 
     public int GetNumberD()
     {
-        return options.wx();
+        return options.GetCount();
     }
 
     public char GetCharacter()
     {
-        return options.ww();
+        return options.GetUnit();
     }
 
     public void SetOptionA(bool a)
     {
-        options.fa(a);
+        options.SetRecurring(a);
     }
 
     public void SetOptionB(bool a)
     {
-        options.fb(a);
+        options.SetReattempt(a);
     }
 
     public void SetOptionC(bool a)
     {
-        options.fc(a);
+        options.SetModify(a);
     }
 
     public void SetNumberA(int a)
     {
-        numbers.gl(a);
+        numbers.SetTrials(a);
     }
 
     public void SetOptionInt(int a)
     {
-        options.fa(a);
+        options.SetTimes(a);
     }
 
     public void SetOptionDouble(double a)
     {
-        options.fa(a);
+        options.SetAmount(a);
     }
 
     public void SetOptionIntB(int a)
     {
-        options.fb(a);
+        options.SetCount(a);
     }
 
     public void SetOptionChar(char a)
     {
-        options.fa(a);
+        options.SetUnit(a);
     }
 
     public double GetNumberE()
     {
-        return numbers.xf();
+        return numbers.GetFirstAmount();
     }
 
     public int GetNumberF()
     {
-        return numbers.gm();
+        return numbers.GetFirstCount();
     }
 
     public char GetCharacterB()
     {
-        return numbers.xg();
+        return numbers.GetFirstUnit();
     }
 
     public double GetNumberG()
     {
-        return numbers.xh();
+        return numbers.GetSecondAmount();
     }
 
     public int GetNumberH()
     {
-        return numbers.gn();
+        return numbers.GetSecondCount();
     }
 
     public char GetCharacterC()
     {
-        return numbers.xi();
+        return numbers.GetSecondUnit();
     }
 
     public void SetNumberB(double a)
     {
-        numbers.gl(a);
+        numbers.SetFirstAmount(a);
     }
 
     public void SetNumberC(int a)
     {
-        numbers.gm(a);
+        numbers.SetFirstCount(a);
     }
 
     public void SetNumberChar(char a)
     {
-        numbers.gl(a);
+        numbers.SetFirstUnit(a);
     }
 
     public void SetNumberD(double a)
     {
-        numbers.gm(a);
+        numbers.SetSecondAmount(a);
     }
 
     public void SetNumberE(int a)
     {
-        numbers.gn(a);
+        numbers.SetSecondCount(a);
     }
 
     public void SetNumberChar2(char a)
     {
-        numbers.gm(a);
+        numbers.SetSecondUnit(a);
     }
 
     public string GetUrlA()
     {
-        return urls.gc();
+        return urls.GetReturnUrl();
     }
 
     public string GetUrlB()
     {
-        return urls.gd();
+        return urls.GetCancelUrl();
     }
 
     public int GetUrlNumber()
     {
-        return urls.xd();
+        return urls.GetReturnMethod();
     }
 
     public void SetUrlA(string a)
     {
-        urls.gc(a);
+        urls.SetReturnUrl(a);
     }
 
     public void SetUrlB(string a)
     {
-        urls.gd(a);
+        urls.SetCancelUrl(a);
     }
 
     public void SetUrlNumber(int a)
     {
-        urls.gc(a);
+        urls.SetReturnMethod(a);
     }
 
     public bool GetToggleA()
     {
-        return toggles.gz();
+        return toggles.GetUndefinedQuantity();
     }
 
     public bool GetToggleB()
     {
-        return toggles.ha();
+        return toggles.GetAddressOverride();
     }
 
     public bool GetToggleC()
     {
-        return toggles.hb();
+        return toggles.GetManageUsers();
     }
 
     public void SetToggleA(bool a)
     {
-        toggles.gz(a);
+        toggles.SetUndefinedQuantity(a);
     }
 
     public void SetToggleB(bool a)
     {
-        toggles.ha(a);
+        toggles.SetAddressOverride(a);
     }
 
     public void SetToggleC(bool a)
     {
-        toggles.hb(a);
+        toggles.SetManageUsers(a);
     }
 
     /// <summary>Returns the name of the selected button image.</summary>
@@ -985,21 +985,21 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         string footer = string.Empty;
         GetFormatParts(kind, ref header, ref lineFormat, ref imageFormat, ref footer);
         text = header;
-        text += flags.cq(lineFormat);
+        text += flags.BuildVariableString(lineFormat);
         text += texts.ToScriptVariables(lineFormat);
         text += captions.ToScriptVariables(lineFormat);
-        text += urls.xe(lineFormat);
-        text += toggles.gz(lineFormat);
-        text += paths.wq(lineFormat);
+        text += urls.BuildVariableString(lineFormat);
+        text += toggles.BuildVariableString(lineFormat);
+        text += paths.BuildVariableString(lineFormat);
         text += variables.BuildVariableString(lineFormat);
         text += string.Format(lineFormat, ResourceLookup.GetString(913050150), ResourceLookup.GetString(913050591));
-        if (flags.cr())
+        if (flags.GetSubscription())
         {
-            text += options.fa(lineFormat);
-            text += numbers.gl(lineFormat);
+            text += options.BuildVariableString(lineFormat);
+            text += numbers.BuildVariableString(lineFormat);
         }
         ImageItem image = GetImage(target.GetValue());
-        text += image.xn(imageFormat);
+        text += image.BuildImageString(imageFormat);
         text += footer;
         return text;
     }
@@ -1020,8 +1020,8 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
     public string BuildHtmlText(string kind, string hashKey, string hashValue, string value, string hashExtra)
     {
         ImageHasher hasher = new ImageHasher();
-        hasher.hg(hashKey, hashValue);
-        hasher.hh(hashExtra);
+        hasher.LoadKey(hashKey, hashValue);
+        hasher.LoadCertificate(hashExtra);
         string header = string.Empty;
         string lineFormat = string.Empty;
         string imageFormat = string.Empty;
@@ -1029,8 +1029,8 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         GetFormatParts(kind, ref header, ref lineFormat, ref imageFormat, ref footer);
         string text = header + string.Format(lineFormat, ResourceLookup.GetString(913048773), ResourceLookup.GetString(913050504));
         ImageItem image = GetImage(target.GetValue());
-        return text + image.xn(imageFormat)
-            + string.Format(lineFormat, ResourceLookup.GetString(913050552), hasher.xo(BuildQueryString(value)))
+        return text + image.BuildImageString(imageFormat)
+            + string.Format(lineFormat, ResourceLookup.GetString(913050552), hasher.Encrypt(BuildQueryString(value)))
             + footer;
     }
 
@@ -1067,12 +1067,12 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
     {
         SWFAction action;
         ImageHasher hasher;
-        Image picture = images.FindItem(target.GetValue()).gr();
+        Image picture = images.FindItem(target.GetValue()).GetImage();
         SWFMovie movie = new SWFMovie(picture.Width, picture.Height, 1d, background);
         movie.Register(ResourceLookup.GetString(913050536), ResourceLookup.GetString(913050456));
         SWFFrame frame = new SWFFrame(movie);
         action = new SWFAction((EActionCondition)7);
-        SWFImage image = new SWFImage(0d, 0d, images.FindItem(target.GetValue()).xm());
+        SWFImage image = new SWFImage(0d, 0d, images.FindItem(target.GetValue()).GetBitmap());
         if (!openUrl)
         {
             action.PushString(ResourceLookup.GetString(913050443));
@@ -1080,17 +1080,17 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         }
         if (!useHash)
         {
-            action = flags.cq(action);
-            action = urls.gc(action);
+            action = flags.ApplyVariables(action);
+            action = urls.ApplyVariables(action);
             action = variables.ApplyVariables(action);
-            action = toggles.gz(action);
+            action = toggles.ApplyVariables(action);
             action = texts.ApplyVariables(action);
             action = captions.ApplyVariables(action);
-            action = paths.cx(action);
+            action = paths.ApplyVariables(action);
             if (GetShowLegend())
             {
-                action = options.fa(action);
-                action = numbers.gl(action);
+                action = options.ApplyVariables(action);
+                action = numbers.ApplyVariables(action);
             }
             if (GetShowBorder() && GetCaptionE() != string.Empty)
             {
@@ -1101,10 +1101,10 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         else
         {
             hasher = new ImageHasher();
-            hasher.hg(hashKey, hashValue);
-            hasher.hh(hashExtra);
+            hasher.LoadKey(hashKey, hashValue);
+            hasher.LoadCertificate(hashExtra);
             action.SetVariable(ResourceLookup.GetString(913048773), ResourceLookup.GetString(913050504));
-            action.SetVariable(ResourceLookup.GetString(913050552), hasher.xo(BuildQueryString(value)));
+            action.SetVariable(ResourceLookup.GetString(913050552), hasher.Encrypt(BuildQueryString(value)));
         }
         if (openUrl)
         {
@@ -1155,7 +1155,7 @@ public sealed class ImageLibrary
     {
         for (int i = 0; i < items.Count; i++)
         {
-            if (items[i].xj() == a)
+            if (items[i].GetName() == a)
             {
                 return items[i];
             }
@@ -1167,7 +1167,7 @@ public sealed class ImageLibrary
     /// <param name="a">The position of the image.</param>
     public string GetItemName(int a)
     {
-        return items[a].xj();
+        return items[a].GetName();
     }
 
     /// <summary>Returns how many images are stored.</summary>

@@ -25,83 +25,83 @@ public sealed class NumberSet
     }
 
     /// <summary>Creates a set with the given trial periods.</summary>
-    public NumberSet(int gl, double xf, int gm, char xg, double xh, int gn, char xi)
+    public NumberSet(int trials, double firstAmount, int firstCount, char firstUnit, double secondAmount, int secondCount, char secondUnit)
     {
-        trials = gl;
-        firstAmount = xf;
-        firstCount = gm;
-        firstUnit = xg;
-        secondAmount = xh;
-        secondCount = gn;
-        secondUnit = xi;
+        this.trials = trials;
+        this.firstAmount = firstAmount;
+        this.firstCount = firstCount;
+        this.firstUnit = firstUnit;
+        this.secondAmount = secondAmount;
+        this.secondCount = secondCount;
+        this.secondUnit = secondUnit;
     }
 
-    public int gl()
+    public int GetTrials()
     {
         return trials;
     }
 
-    public double xf()
+    public double GetFirstAmount()
     {
         return firstAmount;
     }
 
-    public int gm()
+    public int GetFirstCount()
     {
         return firstCount;
     }
 
-    public char xg()
+    public char GetFirstUnit()
     {
         return firstUnit;
     }
 
-    public double xh()
+    public double GetSecondAmount()
     {
         return secondAmount;
     }
 
-    public int gn()
+    public int GetSecondCount()
     {
         return secondCount;
     }
 
-    public char xi()
+    public char GetSecondUnit()
     {
         return secondUnit;
     }
 
-    public void gl(int a)
+    public void SetTrials(int a)
     {
         trials = a;
     }
 
-    public void gl(double a)
+    public void SetFirstAmount(double a)
     {
         firstAmount = a;
     }
 
-    public void gm(int a)
+    public void SetFirstCount(int a)
     {
         firstCount = a;
     }
 
-    public void gl(char a)
+    public void SetFirstUnit(char a)
     {
         firstUnit = a;
     }
 
-    public void gm(double a)
+    public void SetSecondAmount(double a)
     {
         secondAmount = a;
     }
 
-    public void gn(int a)
+    public void SetSecondCount(int a)
     {
         secondCount = a;
     }
 
-    public void gm(char a)
+    public void SetSecondUnit(char a)
     {
         secondUnit = a;
     }
@@ -123,14 +123,14 @@ public sealed class NumberSet
 
     /// <summary>Builds a text line for each variable that has a value.</summary>
     /// <param name="form">The format used for each variable line.</param>
-    public string gl(string form)
+    public string BuildVariableString(string form)
     {
         return PayPalVariable.Format(form, Variables());
     }
 
     /// <summary>Sets the variables in an SWFAction object.</summary>
     /// <param name="a">The action that receives the variables.</param>
-    public SWFAction gl(SWFAction a)
+    public SWFAction ApplyVariables(SWFAction a)
     {
         return PayPalVariable.Set(a, Variables());
     }

@@ -26,118 +26,118 @@ public sealed class OptionSet : IComparable<OptionSet>
     }
 
     /// <summary>Creates a schedule with the given values.</summary>
-    public OptionSet(bool fa, bool fb, bool fc, int wu, double wv, int wx, char ww)
+    public OptionSet(bool recurring, bool reattempt, bool modify, int times, double amount, int count, char unit)
     {
-        recurring = fa;
-        reattempt = fb;
-        modify = fc;
-        times = wu;
-        amount = wv;
-        count = wx;
-        unit = ww;
+        this.recurring = recurring;
+        this.reattempt = reattempt;
+        this.modify = modify;
+        this.times = times;
+        this.amount = amount;
+        this.count = count;
+        this.unit = unit;
     }
 
     /// <summary>Compares the values of this schedule with another one.</summary>
     /// <param name="other">The schedule to compare with this instance.</param>
     public int CompareTo(OptionSet other)
     {
-        if (recurring != other.fa())
+        if (recurring != other.GetRecurring())
         {
-            return (recurring.CompareTo(other.fa()));
+            return (recurring.CompareTo(other.GetRecurring()));
         }
-        if (reattempt != other.fb())
+        if (reattempt != other.GetReattempt())
         {
-            return (reattempt.CompareTo(other.fb()));
+            return (reattempt.CompareTo(other.GetReattempt()));
         }
-        if (modify != other.fc())
+        if (modify != other.GetModify())
         {
-            return (modify.CompareTo(other.fc()));
+            return (modify.CompareTo(other.GetModify()));
         }
-        if (times != other.wu())
+        if (times != other.GetTimes())
         {
-            return (times.CompareTo(other.wu()));
+            return (times.CompareTo(other.GetTimes()));
         }
-        if (amount != other.wv())
+        if (amount != other.GetAmount())
         {
-            return (amount.CompareTo(other.wv()));
+            return (amount.CompareTo(other.GetAmount()));
         }
-        if (count != other.wx())
+        if (count != other.GetCount())
         {
-            return (count.CompareTo(other.wx()));
+            return (count.CompareTo(other.GetCount()));
         }
-        if (unit != other.ww())
+        if (unit != other.GetUnit())
         {
-            return (unit.CompareTo(other.ww()));
+            return (unit.CompareTo(other.GetUnit()));
         }
         return (0);
     }
 
-    public bool fa()
+    public bool GetRecurring()
     {
         return recurring;
     }
 
-    public bool fb()
+    public bool GetReattempt()
     {
         return reattempt;
     }
 
-    public bool fc()
+    public bool GetModify()
     {
         return modify;
     }
 
-    public int wu()
+    public int GetTimes()
     {
         return times;
     }
 
-    public double wv()
+    public double GetAmount()
     {
         return amount;
     }
 
-    public int wx()
+    public int GetCount()
     {
         return count;
     }
 
-    public char ww()
+    public char GetUnit()
     {
         return unit;
     }
 
-    public void fa(bool a)
+    public void SetRecurring(bool a)
     {
         recurring = a;
     }
 
-    public void fb(bool a)
+    public void SetReattempt(bool a)
     {
         reattempt = a;
     }
 
-    public void fc(bool a)
+    public void SetModify(bool a)
     {
         modify = a;
     }
 
-    public void fa(int a)
+    public void SetTimes(int a)
     {
         times = a;
     }
 
-    public void fa(double a)
+    public void SetAmount(double a)
     {
         amount = a;
     }
 
-    public void fb(int a)
+    public void SetCount(int a)
     {
         count = a;
     }
 
-    public void fa(char a)
+    public void SetUnit(char a)
     {
         unit = a;
     }
@@ -155,14 +155,14 @@ public sealed class OptionSet : IComparable<OptionSet>
 
     /// <summary>Builds a text line for each variable that has a value.</summary>
     /// <param name="form">The format used for each variable line.</param>
-    public string fa(string form)
+    public string BuildVariableString(string form)
     {
         return PayPalVariable.Format(form, Variables());
     }
 
     /// <summary>Sets the variables in an SWFAction object.</summary>
     /// <param name="a">The action that receives the variables.</param>
-    public SWFAction fa(SWFAction a)
+    public SWFAction ApplyVariables(SWFAction a)
     {
         return PayPalVariable.Set(a, Variables());
     }

@@ -18,58 +18,58 @@ public sealed class OptionsRecord : IComparable<OptionsRecord>
     }
 
     /// <summary>Creates a record with the given options.</summary>
-    public OptionsRecord(bool gz, bool ha, bool hb)
+    public OptionsRecord(bool undefinedQuantity, bool addressOverride, bool manageUsers)
     {
-        undefinedQuantity = gz;
-        addressOverride = ha;
-        manageUsers = hb;
+        this.undefinedQuantity = undefinedQuantity;
+        this.addressOverride = addressOverride;
+        this.manageUsers = manageUsers;
     }
 
     /// <summary>Compares the values of this record with another one.</summary>
     /// <param name="other">The record to compare with this instance.</param>
     public int CompareTo(OptionsRecord other)
     {
-        if (undefinedQuantity != other.gz())
+        if (undefinedQuantity != other.GetUndefinedQuantity())
         {
-            return (undefinedQuantity.CompareTo(other.gz()));
+            return (undefinedQuantity.CompareTo(other.GetUndefinedQuantity()));
         }
-        if (addressOverride != other.ha())
+        if (addressOverride != other.GetAddressOverride())
         {
-            return (addressOverride.CompareTo(other.ha()));
+            return (addressOverride.CompareTo(other.GetAddressOverride()));
         }
-        if (manageUsers != other.hb())
+        if (manageUsers != other.GetManageUsers())
         {
-            return (manageUsers.CompareTo(other.hb()));
+            return (manageUsers.CompareTo(other.GetManageUsers()));
         }
         return (0);
     }
 
-    public bool gz()
+    public bool GetUndefinedQuantity()
     {
         return undefinedQuantity;
     }
 
-    public bool ha()
+    public bool GetAddressOverride()
     {
         return addressOverride;
     }
 
-    public bool hb()
+    public bool GetManageUsers()
     {
         return manageUsers;
     }
 
-    public void gz(bool a)
+    public void SetUndefinedQuantity(bool a)
     {
         undefinedQuantity = a;
     }
 
-    public void ha(bool a)
+    public void SetAddressOverride(bool a)
     {
         addressOverride = a;
     }
 
-    public void hb(bool a)
+    public void SetManageUsers(bool a)
     {
         manageUsers = a;
     }
@@ -86,14 +86,14 @@ public sealed class OptionsRecord : IComparable<OptionsRecord>
 
     /// <summary>Builds a text line for each variable that has a value.</summary>
     /// <param name="form">The format used for each variable line.</param>
-    public string gz(string form)
+    public string BuildVariableString(string form)
     {
         return PayPalVariable.Format(form, Variables());
     }
 
     /// <summary>Sets the variables in an SWFAction object.</summary>
     /// <param name="a">The action that receives the variables.</param>
-    public SWFAction gz(SWFAction a)
+    public SWFAction ApplyVariables(SWFAction a)
     {
         return PayPalVariable.Set(a, Variables());
     }

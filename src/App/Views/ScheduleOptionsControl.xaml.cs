@@ -22,18 +22,18 @@ namespace App.Views
 		private void LoadFields()
 		{
 			OptionSet options = this.document.GetOptions();
-			this.AmountBox.Text = options.wv().ToString();
-			this.CountBox.Text = options.wx().ToString();
-			this.TimesBox.Text = options.wu().ToString();
-			if (options.ww() == 'D')
+			this.AmountBox.Text = options.GetAmount().ToString();
+			this.CountBox.Text = options.GetCount().ToString();
+			this.TimesBox.Text = options.GetTimes().ToString();
+			if (options.GetUnit() == 'D')
 			{
 				this.DailyRadio.IsChecked = new bool?(true);
 			}
-			else if (options.ww() == 'W')
+			else if (options.GetUnit() == 'W')
 			{
 				this.WeeklyRadio.IsChecked = new bool?(true);
 			}
-			else if (options.ww() == 'M')
+			else if (options.GetUnit() == 'M')
 			{
 				this.MonthlyRadio.IsChecked = new bool?(true);
 			}
@@ -41,12 +41,12 @@ namespace App.Views
 			{
 				this.YearlyRadio.IsChecked = new bool?(true);
 			}
-			this.RecurringYesRadio.IsChecked = new bool?(options.fa());
-			this.RecurringNoRadio.IsChecked = new bool?(!options.fa());
-			this.ReattemptYesRadio.IsChecked = new bool?(options.fb());
-			this.ReattemptNoRadio.IsChecked = new bool?(!options.fb());
-			this.ModifyYesRadio.IsChecked = new bool?(options.fc());
-			this.ModifyNoRadio.IsChecked = new bool?(!options.fc());
+			this.RecurringYesRadio.IsChecked = new bool?(options.GetRecurring());
+			this.RecurringNoRadio.IsChecked = new bool?(!options.GetRecurring());
+			this.ReattemptYesRadio.IsChecked = new bool?(options.GetReattempt());
+			this.ReattemptNoRadio.IsChecked = new bool?(!options.GetReattempt());
+			this.ModifyYesRadio.IsChecked = new bool?(options.GetModify());
+			this.ModifyNoRadio.IsChecked = new bool?(!options.GetModify());
 		}
 
 		private void SaveFields()
