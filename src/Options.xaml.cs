@@ -180,15 +180,15 @@ namespace App.Views
         /// </summary>
         private void UpdateFromSettings()
         {
-            this.AmountBox.Text = this.configuration.GetNumberE().ToString();
-            this.CountBox.Text = this.configuration.GetNumberF().ToString();
-            this.SecondAmountBox.Text = this.configuration.GetNumberG().ToString();
-            this.SecondCountBox.Text = this.configuration.GetNumberH().ToString();
-            if (this.configuration.GetNumberA() == 0)
+            this.AmountBox.Text = this.configuration.GetFirstTrialAmount().ToString();
+            this.CountBox.Text = this.configuration.GetFirstTrialCount().ToString();
+            this.SecondAmountBox.Text = this.configuration.GetSecondTrialAmount().ToString();
+            this.SecondCountBox.Text = this.configuration.GetSecondTrialCount().ToString();
+            if (this.configuration.GetTrials() == 0)
             {
                 this.FirstModeRadio.IsChecked = true;
             }
-            else if (this.configuration.GetNumberA() == 1)
+            else if (this.configuration.GetTrials() == 1)
             {
                 this.SecondModeRadio.IsChecked = true;
             }
@@ -197,15 +197,15 @@ namespace App.Views
                 this.ThirdModeRadio.IsChecked = true;
             }
 
-            if (this.configuration.GetCharacterB() == 'D')
+            if (this.configuration.GetFirstTrialUnit() == 'D')
             {
                 this.DailyRadio.IsChecked = true;
             }
-            else if (this.configuration.GetCharacterB() == 'W')
+            else if (this.configuration.GetFirstTrialUnit() == 'W')
             {
                 this.WeeklyRadio.IsChecked = true;
             }
-            else if (this.configuration.GetCharacterB() == 'M')
+            else if (this.configuration.GetFirstTrialUnit() == 'M')
             {
                 this.MonthlyRadio.IsChecked = true;
             }
@@ -214,15 +214,15 @@ namespace App.Views
                 this.YearlyRadio.IsChecked = true;
             }
 
-            if (this.configuration.GetCharacterC() == 'D')
+            if (this.configuration.GetSecondTrialUnit() == 'D')
             {
                 this.SecondDailyRadio.IsChecked = true;
             }
-            else if (this.configuration.GetCharacterC() == 'W')
+            else if (this.configuration.GetSecondTrialUnit() == 'W')
             {
                 this.SecondWeeklyRadio.IsChecked = true;
             }
-            else if (this.configuration.GetCharacterC() == 'M')
+            else if (this.configuration.GetSecondTrialUnit() == 'M')
             {
                 this.SecondMonthlyRadio.IsChecked = true;
             }

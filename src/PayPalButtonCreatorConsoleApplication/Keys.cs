@@ -429,42 +429,42 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         modified = a;
     }
 
-    public bool GetShowBorder()
+    public bool GetCart()
     {
         return flags.GetCart();
     }
 
-    public bool GetShowLegend()
+    public bool GetSubscription()
     {
         return flags.GetSubscription();
     }
 
-    public bool GetAutoScale()
+    public bool GetDonation()
     {
         return flags.GetDonation();
     }
 
-    public bool GetLoop()
+    public bool GetBuyNow()
     {
         return flags.GetBuyNow();
     }
 
-    public void SetShowBorder(bool a)
+    public void SetCart(bool a)
     {
         flags.SetCart(a);
     }
 
-    public void SetShowLegend(bool a)
+    public void SetSubscription(bool a)
     {
         flags.SetSubscription(a);
     }
 
-    public void SetAutoScale(bool a)
+    public void SetDonation(bool a)
     {
         flags.SetDonation(a);
     }
 
-    public void SetLoop(bool a)
+    public void SetBuyNow(bool a)
     {
         flags.SetBuyNow(a);
     }
@@ -529,52 +529,52 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         variables.SetFooter(a);
     }
 
-    public string GetTextA()
+    public string GetItemName()
     {
         return texts.GetName();
     }
 
-    public string GetTextB()
+    public string GetItemNumber()
     {
         return texts.GetTitle();
     }
 
-    public string GetTextC()
+    public string GetShipping()
     {
         return texts.GetCode();
     }
 
-    public bool GetTextFlag()
+    public bool GetNoShipping()
     {
         return texts.GetIsEnabled();
     }
 
-    public string GetPathA()
+    public string GetBusiness()
     {
         return paths.GetBusiness();
     }
 
-    public string GetPathB()
+    public string GetEmail()
     {
         return paths.GetEmail();
     }
 
-    public string GetTextD()
+    public string GetCurrencyCode()
     {
         return texts.GetFormat();
     }
 
-    public string GetTextE()
+    public string GetTax()
     {
         return texts.GetSuffix();
     }
 
-    public bool GetTextFlagB()
+    public bool GetNoNote()
     {
         return texts.GetIsLocked();
     }
 
-    public string GetTextF()
+    public string GetAmount()
     {
         return texts.GetNote();
     }
@@ -591,322 +591,322 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         return createdAt;
     }
 
-    public void SetTextA(string a)
+    public void SetItemName(string a)
     {
         texts.SetName(a);
     }
 
-    public void SetTextB(string a)
+    public void SetItemNumber(string a)
     {
         texts.SetTitle(a);
     }
 
-    public void SetTextC(string a)
+    public void SetShipping(string a)
     {
         texts.SetCode(a);
     }
 
-    public void SetTextFlag(bool a)
+    public void SetNoShipping(bool a)
     {
         texts.SetIsEnabled(a);
     }
 
-    public void SetPathA(string a)
+    public void SetBusiness(string a)
     {
         paths.SetBusiness(a);
     }
 
-    public void SetPathB(string a)
+    public void SetEmail(string a)
     {
         paths.SetEmail(a);
     }
 
-    public void SetTextD(string a)
+    public void SetCurrencyCode(string a)
     {
         texts.SetFormat(a);
     }
 
-    public void SetTextE(string a)
+    public void SetTax(string a)
     {
         texts.SetSuffix(a);
     }
 
-    public void SetTextFlagB(bool a)
+    public void SetNoNote(bool a)
     {
         texts.SetIsLocked(a);
     }
 
-    public void SetTextF(string a)
+    public void SetAmount(string a)
     {
         texts.SetNote(a);
     }
 
-    public string GetCaptionA()
+    public string GetFirstName()
     {
         return captions.GetKey();
     }
 
-    public string GetCaptionB()
+    public string GetLastName()
     {
         return captions.GetLabel();
     }
 
-    public bool GetCaptionFlag()
+    public bool GetBillingLandingPage()
     {
         return captions.GetIsRequired();
     }
 
-    public string GetCaptionC()
+    public string GetAddress()
     {
         return captions.GetCategory();
     }
 
-    public string GetCaptionD()
+    public string GetCity()
     {
         return captions.GetRegion();
     }
 
-    public string GetCaptionE()
+    public string GetZip()
     {
         return captions.GetLocale();
     }
 
-    public string GetCaptionF()
+    public string GetCountry()
     {
         return captions.GetStatus();
     }
 
-    public void SetCaptionA(string a)
+    public void SetFirstName(string a)
     {
         captions.SetKey(a);
     }
 
-    public void SetCaptionB(string a)
+    public void SetLastName(string a)
     {
         captions.SetLabel(a);
     }
 
-    public void SetCaptionFlag(bool a)
+    public void SetBillingLandingPage(bool a)
     {
         captions.SetIsRequired(a);
     }
 
-    public void SetCaptionC(string a)
+    public void SetAddress(string a)
     {
         captions.SetCategory(a);
     }
 
-    public void SetCaptionD(string a)
+    public void SetCity(string a)
     {
         captions.SetRegion(a);
     }
 
-    public void SetCaptionE(string a)
+    public void SetZip(string a)
     {
         captions.SetLocale(a);
     }
 
-    public void SetCaptionF(string a)
+    public void SetCountry(string a)
     {
         captions.SetStatus(a);
     }
 
-    public bool GetOptionA()
+    public bool GetRecurring()
     {
         return options.GetRecurring();
     }
 
-    public bool GetOptionB()
+    public bool GetReattempt()
     {
         return options.GetReattempt();
     }
 
-    public bool GetOptionC()
+    public bool GetModify()
     {
         return options.GetModify();
     }
 
-    public int GetNumberA()
+    public int GetTrials()
     {
         return numbers.GetTrials();
     }
 
-    public int GetNumberB()
+    public int GetRecurringTimes()
     {
         return options.GetTimes();
     }
 
-    public double GetNumberC()
+    public double GetSubscriptionAmount()
     {
         return options.GetAmount();
     }
 
-    public int GetNumberD()
+    public int GetSubscriptionCount()
     {
         return options.GetCount();
     }
 
-    public char GetCharacter()
+    public char GetSubscriptionUnit()
     {
         return options.GetUnit();
     }
 
-    public void SetOptionA(bool a)
+    public void SetRecurring(bool a)
     {
         options.SetRecurring(a);
     }
 
-    public void SetOptionB(bool a)
+    public void SetReattempt(bool a)
     {
         options.SetReattempt(a);
     }
 
-    public void SetOptionC(bool a)
+    public void SetModify(bool a)
     {
         options.SetModify(a);
     }
 
-    public void SetNumberA(int a)
+    public void SetTrials(int a)
     {
         numbers.SetTrials(a);
     }
 
-    public void SetOptionInt(int a)
+    public void SetRecurringTimes(int a)
     {
         options.SetTimes(a);
     }
 
-    public void SetOptionDouble(double a)
+    public void SetSubscriptionAmount(double a)
     {
         options.SetAmount(a);
     }
 
-    public void SetOptionIntB(int a)
+    public void SetSubscriptionCount(int a)
     {
         options.SetCount(a);
     }
 
-    public void SetOptionChar(char a)
+    public void SetSubscriptionUnit(char a)
     {
         options.SetUnit(a);
     }
 
-    public double GetNumberE()
+    public double GetFirstTrialAmount()
     {
         return numbers.GetFirstAmount();
     }
 
-    public int GetNumberF()
+    public int GetFirstTrialCount()
     {
         return numbers.GetFirstCount();
     }
 
-    public char GetCharacterB()
+    public char GetFirstTrialUnit()
     {
         return numbers.GetFirstUnit();
     }
 
-    public double GetNumberG()
+    public double GetSecondTrialAmount()
     {
         return numbers.GetSecondAmount();
     }
 
-    public int GetNumberH()
+    public int GetSecondTrialCount()
     {
         return numbers.GetSecondCount();
     }
 
-    public char GetCharacterC()
+    public char GetSecondTrialUnit()
     {
         return numbers.GetSecondUnit();
     }
 
-    public void SetNumberB(double a)
+    public void SetFirstTrialAmount(double a)
     {
         numbers.SetFirstAmount(a);
     }
 
-    public void SetNumberC(int a)
+    public void SetFirstTrialCount(int a)
     {
         numbers.SetFirstCount(a);
     }
 
-    public void SetNumberChar(char a)
+    public void SetFirstTrialUnit(char a)
     {
         numbers.SetFirstUnit(a);
     }
 
-    public void SetNumberD(double a)
+    public void SetSecondTrialAmount(double a)
     {
         numbers.SetSecondAmount(a);
     }
 
-    public void SetNumberE(int a)
+    public void SetSecondTrialCount(int a)
     {
         numbers.SetSecondCount(a);
     }
 
-    public void SetNumberChar2(char a)
+    public void SetSecondTrialUnit(char a)
     {
         numbers.SetSecondUnit(a);
     }
 
-    public string GetUrlA()
+    public string GetReturnUrl()
     {
         return urls.GetReturnUrl();
     }
 
-    public string GetUrlB()
+    public string GetCancelUrl()
     {
         return urls.GetCancelUrl();
     }
 
-    public int GetUrlNumber()
+    public int GetReturnMethod()
     {
         return urls.GetReturnMethod();
     }
 
-    public void SetUrlA(string a)
+    public void SetReturnUrl(string a)
     {
         urls.SetReturnUrl(a);
     }
 
-    public void SetUrlB(string a)
+    public void SetCancelUrl(string a)
     {
         urls.SetCancelUrl(a);
     }
 
-    public void SetUrlNumber(int a)
+    public void SetReturnMethod(int a)
     {
         urls.SetReturnMethod(a);
     }
 
-    public bool GetToggleA()
+    public bool GetUndefinedQuantity()
     {
         return toggles.GetUndefinedQuantity();
     }
 
-    public bool GetToggleB()
+    public bool GetAddressOverride()
     {
         return toggles.GetAddressOverride();
     }
 
-    public bool GetToggleC()
+    public bool GetManageUsers()
     {
         return toggles.GetManageUsers();
     }
 
-    public void SetToggleA(bool a)
+    public void SetUndefinedQuantity(bool a)
     {
         toggles.SetUndefinedQuantity(a);
     }
 
-    public void SetToggleB(bool a)
+    public void SetAddressOverride(bool a)
     {
         toggles.SetAddressOverride(a);
     }
 
-    public void SetToggleC(bool a)
+    public void SetManageUsers(bool a)
     {
         toggles.SetManageUsers(a);
     }
@@ -1009,9 +1009,9 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
     {
         string query = BuildSwfText(ResourceLookup.GetString(913049561));
         query = query + ResourceLookup.GetString(913050621) + value + ResourceLookup.GetString(913050604);
-        if (GetShowBorder() && GetCaptionE() != string.Empty)
+        if (GetCart() && GetZip() != string.Empty)
         {
-            query = query + ResourceLookup.GetString(913050596) + GetCaptionE();
+            query = query + ResourceLookup.GetString(913050596) + GetZip();
         }
         return query;
     }
@@ -1087,14 +1087,14 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
             action = texts.ApplyVariables(action);
             action = captions.ApplyVariables(action);
             action = paths.ApplyVariables(action);
-            if (GetShowLegend())
+            if (GetSubscription())
             {
                 action = options.ApplyVariables(action);
                 action = numbers.ApplyVariables(action);
             }
-            if (GetShowBorder() && GetCaptionE() != string.Empty)
+            if (GetCart() && GetZip() != string.Empty)
             {
-                action.SetVariable(ResourceLookup.GetString(913050388), GetCaptionE());
+                action.SetVariable(ResourceLookup.GetString(913050388), GetZip());
             }
             action.SetVariable(ResourceLookup.GetString(913050150), ResourceLookup.GetString(913050591));
         }

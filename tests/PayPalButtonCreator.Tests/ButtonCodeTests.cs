@@ -65,16 +65,16 @@ public class ButtonCodeTests
         document.SetNumbers(new NumberSet(1, 1, 7, 'D', 5, 2, 'W'));
         Assert.DoesNotContain("a3=", document.BuildSwfText("Link"));
 
-        document.SetShowLegend(true);
+        document.SetSubscription(true);
         Assert.EndsWith("&a3=9.50&p3=1&t3=M&src=1&srt=12&sra=1&a1=1.00&p1=7&t1=D&\n", document.BuildSwfText("Link"));
 
-        document.SetNumberA(2);
+        document.SetTrials(2);
         Assert.EndsWith("&a1=1.00&p1=7&t1=D&a2=5.00&p2=2&t2=W&\n", document.BuildSwfText("Link"));
 
         document.SetNumbers(new NumberSet(1, 0, 14, 'D', 0, 0, 'Y'));
         Assert.EndsWith("&sra=1&a1=0.00&p1=14&t1=D&\n", document.BuildSwfText("Link"));
 
-        document.SetNumberA(0);
+        document.SetTrials(0);
         Assert.EndsWith("&sra=1&\n", document.BuildSwfText("Link"));
     }
 
@@ -118,7 +118,7 @@ public class ButtonCodeTests
         try
         {
             ProjectDocument document = NewProject();
-            document.SetShowLegend(true);
+            document.SetSubscription(true);
             document.SetOptions(new OptionSet(false, false, false, 0, 1234.5, 1, 'Y'));
             Assert.Contains("&a3=1234.50&", document.BuildSwfText("Link"));
         }

@@ -26,8 +26,8 @@ namespace App.Views
 
 		private void LoadFields()
 		{
-			this.NameBox.Text = this.document.GetPathA();
-			this.EmailBox.Text = this.document.GetPathB();
+			this.NameBox.Text = this.document.GetBusiness();
+			this.EmailBox.Text = this.document.GetEmail();
 			this.PhoneBox.Text = this.document.GetPaths().GetPhone();
 		}
 

@@ -35,9 +35,9 @@ namespace App.Views
 
 		private void LoadFields()
 		{
-			this.NameBox.Text = this.document.GetUrlA();
-			this.LabelBox.Text = this.document.GetUrlB();
-			this.QuantityBox.Text = this.document.GetUrlNumber().ToString();
+			this.NameBox.Text = this.document.GetReturnUrl();
+			this.LabelBox.Text = this.document.GetCancelUrl();
+			this.QuantityBox.Text = this.document.GetReturnMethod().ToString();
 		}
 
 		private void OnOptionsClick(object sender, System.Windows.RoutedEventArgs e)

@@ -20,7 +20,7 @@ namespace App.Views
 
 		private void LoadFields()
 		{
-			if (this.document.GetToggleB())
+			if (this.document.GetAddressOverride())
 			{
 				this.SecondYesRadio.IsChecked = new bool?(true);
 			}
@@ -28,7 +28,7 @@ namespace App.Views
 			{
 				this.SecondNoRadio.IsChecked = new bool?(true);
 			}
-			if (this.document.GetToggleA())
+			if (this.document.GetUndefinedQuantity())
 			{
 				this.FirstYesRadio.IsChecked = new bool?(true);
 			}
@@ -36,7 +36,7 @@ namespace App.Views
 			{
 				this.FirstNoRadio.IsChecked = new bool?(true);
 			}
-			if (this.document.GetToggleC())
+			if (this.document.GetManageUsers())
 			{
 				this.ThirdYesRadio.IsChecked = new bool?(true);
 				return;

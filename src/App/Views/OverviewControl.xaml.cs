@@ -53,13 +53,13 @@ namespace App.Views {
     }
 
     private void OnScheduleClick(object sender, RoutedEventArgs e) {
-      if (this.document.GetShowLegend()) {
+      if (this.document.GetSubscription()) {
         Navigator.Navigate(new ScheduleOptionsControl(this.document));
       }
     }
 
     private void OnPeriodClick(object sender, RoutedEventArgs e) {
-      if (this.document.GetShowLegend()) {
+      if (this.document.GetSubscription()) {
         Navigator.Navigate(new PeriodSettingsView(this.document));
       }
     }
@@ -69,7 +69,7 @@ namespace App.Views {
     }
 
     private void ApplyLegendState() {
-      if (this.document.GetShowLegend() == false) {
+      if (this.document.GetSubscription() == false) {
         this.scheduleButton.Foreground = Brushes.Gray;
         this.periodButton.Foreground = Brushes.Gray;
       }
@@ -143,7 +143,7 @@ namespace App.Views {
         }
 
         if (this.importPathCheckBox.IsChecked.Value) {
-          this.document.SetPathA(source.GetPathA());
+          this.document.SetBusiness(source.GetBusiness());
         }
 
         if (this.importUrlsCheckBox.IsChecked.Value) {

@@ -23,7 +23,7 @@ namespace App.Views {
     }
 
     private void ApplyLegendState() {
-      if (this.document.GetShowLegend()) {
+      if (this.document.GetSubscription()) {
         this.textFBox.IsEnabled = false;
       }
     }
@@ -34,19 +34,19 @@ namespace App.Views {
     }
 
     private void LoadFields() {
-      this.textABox.Text = this.document.GetTextA();
-      this.textBBox.Text = this.document.GetTextB();
-      this.textFBox.Text = this.document.GetTextF();
-      this.textCBox.Text = this.document.GetTextC();
-      this.textDComboBox.SelectedItem = this.document.GetTextD();
-      this.textEBox.Text = this.document.GetTextE();
-      if (this.document.GetTextFlag()) {
+      this.textABox.Text = this.document.GetItemName();
+      this.textBBox.Text = this.document.GetItemNumber();
+      this.textFBox.Text = this.document.GetAmount();
+      this.textCBox.Text = this.document.GetShipping();
+      this.textDComboBox.SelectedItem = this.document.GetCurrencyCode();
+      this.textEBox.Text = this.document.GetTax();
+      if (this.document.GetNoShipping()) {
         this.flagYesRadio.IsChecked = true;
       } else {
         this.flagNoRadio.IsChecked = true;
       }
 
-      if (this.document.GetTextFlagB()) {
+      if (this.document.GetNoNote()) {
         this.flagBYesRadio.IsChecked = true;
       } else {
         this.flagBNoRadio.IsChecked = true;
