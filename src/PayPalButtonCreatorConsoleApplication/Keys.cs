@@ -536,17 +536,17 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
 
     public string GetItemNumber()
     {
-        return texts.GetTitle();
+        return texts.GetItemNumber();
     }
 
     public string GetShipping()
     {
-        return texts.GetCode();
+        return texts.GetShipping();
     }
 
     public bool GetNoShipping()
     {
-        return texts.GetIsEnabled();
+        return texts.GetNoShipping();
     }
 
     public string GetBusiness()
@@ -561,22 +561,22 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
 
     public string GetCurrencyCode()
     {
-        return texts.GetFormat();
+        return texts.GetCurrencyCode();
     }
 
     public string GetTax()
     {
-        return texts.GetSuffix();
+        return texts.GetTax();
     }
 
     public bool GetNoNote()
     {
-        return texts.GetIsLocked();
+        return texts.GetNoNote();
     }
 
     public string GetAmount()
     {
-        return texts.GetNote();
+        return texts.GetAmount();
     }
 
     /// <summary>Returns the path of the file the project was saved to.</summary>
@@ -598,17 +598,17 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
 
     public void SetItemNumber(string a)
     {
-        texts.SetTitle(a);
+        texts.SetItemNumber(a);
     }
 
     public void SetShipping(string a)
     {
-        texts.SetCode(a);
+        texts.SetShipping(a);
     }
 
     public void SetNoShipping(bool a)
     {
-        texts.SetIsEnabled(a);
+        texts.SetNoShipping(a);
     }
 
     public void SetBusiness(string a)
@@ -623,92 +623,92 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
 
     public void SetCurrencyCode(string a)
     {
-        texts.SetFormat(a);
+        texts.SetCurrencyCode(a);
     }
 
     public void SetTax(string a)
     {
-        texts.SetSuffix(a);
+        texts.SetTax(a);
     }
 
     public void SetNoNote(bool a)
     {
-        texts.SetIsLocked(a);
+        texts.SetNoNote(a);
     }
 
     public void SetAmount(string a)
     {
-        texts.SetNote(a);
+        texts.SetAmount(a);
     }
 
     public string GetFirstName()
     {
-        return captions.GetKey();
+        return captions.GetFirstName();
     }
 
     public string GetLastName()
     {
-        return captions.GetLabel();
+        return captions.GetLastName();
     }
 
     public bool GetBillingLandingPage()
     {
-        return captions.GetIsRequired();
+        return captions.GetBillingLandingPage();
     }
 
     public string GetAddress()
     {
-        return captions.GetCategory();
+        return captions.GetAddress();
     }
 
     public string GetCity()
     {
-        return captions.GetRegion();
+        return captions.GetCity();
     }
 
     public string GetZip()
     {
-        return captions.GetLocale();
+        return captions.GetZip();
     }
 
     public string GetCountry()
     {
-        return captions.GetStatus();
+        return captions.GetCountry();
     }
 
     public void SetFirstName(string a)
     {
-        captions.SetKey(a);
+        captions.SetFirstName(a);
     }
 
     public void SetLastName(string a)
     {
-        captions.SetLabel(a);
+        captions.SetLastName(a);
     }
 
     public void SetBillingLandingPage(bool a)
     {
-        captions.SetIsRequired(a);
+        captions.SetBillingLandingPage(a);
     }
 
     public void SetAddress(string a)
     {
-        captions.SetCategory(a);
+        captions.SetAddress(a);
     }
 
     public void SetCity(string a)
     {
-        captions.SetRegion(a);
+        captions.SetCity(a);
     }
 
     public void SetZip(string a)
     {
-        captions.SetLocale(a);
+        captions.SetZip(a);
     }
 
     public void SetCountry(string a)
     {
-        captions.SetStatus(a);
+        captions.SetCountry(a);
     }
 
     public bool GetRecurring()

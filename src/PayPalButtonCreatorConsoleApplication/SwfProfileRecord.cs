@@ -8,37 +8,37 @@ public sealed class SwfProfileRecord : IComparable<SwfProfileRecord>
     [global::ProtoBuf.ProtoMember(1)]
     private string name = string.Empty;
     [global::ProtoBuf.ProtoMember(2)]
-    private string title = string.Empty;
+    private string itemNumber = string.Empty;
     [global::ProtoBuf.ProtoMember(3)]
-    private string code = string.Empty;
+    private string shipping = string.Empty;
     [global::ProtoBuf.ProtoMember(4)]
-    private bool isEnabled;
+    private bool noShipping;
     [global::ProtoBuf.ProtoMember(5)]
-    private string format = string.Empty;
+    private string currencyCode = string.Empty;
     [global::ProtoBuf.ProtoMember(6)]
-    private string suffix = string.Empty;
+    private string tax = string.Empty;
     [global::ProtoBuf.ProtoMember(7)]
-    private bool isLocked;
+    private bool noNote;
     [global::ProtoBuf.ProtoMember(8)]
-    private string note = string.Empty;
+    private string amount = string.Empty;
 
     /// <summary>Creates an empty item priced in US dollars.</summary>
     public SwfProfileRecord()
     {
-        format = ResourceLookup.GetString(913054240);
+        currencyCode = ResourceLookup.GetString(913054240);
     }
 
     /// <summary>Creates an item with the given values.</summary>
-    public SwfProfileRecord(string name, string title, string code, bool isEnabled, string format, string suffix, bool isLocked, string note)
+    public SwfProfileRecord(string name, string itemNumber, string shipping, bool noShipping, string currencyCode, string tax, bool noNote, string amount)
     {
         this.name = name;
-        this.title = title;
-        this.code = code;
-        this.isEnabled = isEnabled;
-        this.format = format;
-        this.suffix = suffix;
-        this.isLocked = isLocked;
-        this.note = note;
+        this.itemNumber = itemNumber;
+        this.shipping = shipping;
+        this.noShipping = noShipping;
+        this.currencyCode = currencyCode;
+        this.tax = tax;
+        this.noNote = noNote;
+        this.amount = amount;
     }
 
     /// <summary>Compares the values of this item with another one.</summary>
@@ -49,33 +49,33 @@ public sealed class SwfProfileRecord : IComparable<SwfProfileRecord>
         {
             return (name.CompareTo(other.GetName()));
         }
-        if (title != other.GetTitle())
+        if (itemNumber != other.GetItemNumber())
         {
-            return (title.CompareTo(other.GetTitle()));
+            return (itemNumber.CompareTo(other.GetItemNumber()));
         }
-        if (code != other.GetCode())
+        if (shipping != other.GetShipping())
         {
-            return (code.CompareTo(other.GetCode()));
+            return (shipping.CompareTo(other.GetShipping()));
         }
-        if (isEnabled != other.GetIsEnabled())
+        if (noShipping != other.GetNoShipping())
         {
-            return (isEnabled.CompareTo(other.GetIsEnabled()));
+            return (noShipping.CompareTo(other.GetNoShipping()));
         }
-        if (format != other.GetFormat())
+        if (currencyCode != other.GetCurrencyCode())
         {
-            return (format.CompareTo(other.GetFormat()));
+            return (currencyCode.CompareTo(other.GetCurrencyCode()));
         }
-        if (suffix != other.GetSuffix())
+        if (tax != other.GetTax())
         {
-            return (suffix.CompareTo(other.GetSuffix()));
+            return (tax.CompareTo(other.GetTax()));
         }
-        if (isLocked != other.GetIsLocked())
+        if (noNote != other.GetNoNote())
         {
-            return (isLocked.CompareTo(other.GetIsLocked()));
+            return (noNote.CompareTo(other.GetNoNote()));
         }
-        if (note != other.GetNote())
+        if (amount != other.GetAmount())
         {
-            return (note.CompareTo(other.GetNote()));
+            return (amount.CompareTo(other.GetAmount()));
         }
         return (0);
     }
@@ -85,39 +85,39 @@ public sealed class SwfProfileRecord : IComparable<SwfProfileRecord>
         return name;
     }
 
-    public string GetTitle()
+    public string GetItemNumber()
     {
-        return title;
+        return itemNumber;
     }
 
-    public string GetCode()
+    public string GetShipping()
     {
-        return code;
+        return shipping;
     }
 
-    public bool GetIsEnabled()
+    public bool GetNoShipping()
     {
-        return isEnabled;
+        return noShipping;
     }
 
-    public string GetFormat()
+    public string GetCurrencyCode()
     {
-        return format;
+        return currencyCode;
     }
 
-    public string GetSuffix()
+    public string GetTax()
     {
-        return suffix;
+        return tax;
     }
 
-    public bool GetIsLocked()
+    public bool GetNoNote()
     {
-        return isLocked;
+        return noNote;
     }
 
-    public string GetNote()
+    public string GetAmount()
     {
-        return note;
+        return amount;
     }
 
     public void SetName(string a)
@@ -125,39 +125,39 @@ public sealed class SwfProfileRecord : IComparable<SwfProfileRecord>
         name = a;
     }
 
-    public void SetTitle(string a)
+    public void SetItemNumber(string a)
     {
-        title = a;
+        itemNumber = a;
     }
 
-    public void SetCode(string a)
+    public void SetShipping(string a)
     {
-        code = a;
+        shipping = a;
     }
 
-    public void SetIsEnabled(bool a)
+    public void SetNoShipping(bool a)
     {
-        isEnabled = a;
+        noShipping = a;
     }
 
-    public void SetFormat(string a)
+    public void SetCurrencyCode(string a)
     {
-        format = a;
+        currencyCode = a;
     }
 
-    public void SetSuffix(string a)
+    public void SetTax(string a)
     {
-        suffix = a;
+        tax = a;
     }
 
-    public void SetIsLocked(bool a)
+    public void SetNoNote(bool a)
     {
-        isLocked = a;
+        noNote = a;
     }
 
-    public void SetNote(string a)
+    public void SetAmount(string a)
     {
-        note = a;
+        amount = a;
     }
 
     /// <summary>Returns the names and values of the item's PayPal variables.</summary>
@@ -165,8 +165,8 @@ public sealed class SwfProfileRecord : IComparable<SwfProfileRecord>
     {
         return new string[]
         {
-            "item_name", name, "item_number", title, "shipping", code, "no_shipping", PayPalVariable.Text(isEnabled),
-            "currency_code", format, "tax", suffix, "no_note", PayPalVariable.Text(isLocked), "amount", note
+            "item_name", name, "item_number", itemNumber, "shipping", shipping, "no_shipping", PayPalVariable.Text(noShipping),
+            "currency_code", currencyCode, "tax", tax, "no_note", PayPalVariable.Text(noNote), "amount", amount
         };
     }
 

@@ -6,19 +6,19 @@ using NCTSWFProducer;
 public sealed class SwfSettingsRecord : IComparable<SwfSettingsRecord>
 {
     [global::ProtoBuf.ProtoMember(1)]
-    private string key = string.Empty;
+    private string firstName = string.Empty;
     [global::ProtoBuf.ProtoMember(2)]
-    private string label = string.Empty;
+    private string lastName = string.Empty;
     [global::ProtoBuf.ProtoMember(3)]
-    private bool isRequired;
+    private bool billingLandingPage;
     [global::ProtoBuf.ProtoMember(4)]
-    private string category = string.Empty;
+    private string address = string.Empty;
     [global::ProtoBuf.ProtoMember(5)]
-    private string region = string.Empty;
+    private string city = string.Empty;
     [global::ProtoBuf.ProtoMember(6)]
-    private string locale = string.Empty;
+    private string zip = string.Empty;
     [global::ProtoBuf.ProtoMember(7)]
-    private string status = string.Empty;
+    private string country = string.Empty;
 
     /// <summary>Creates empty billing details.</summary>
     public SwfSettingsRecord()
@@ -26,120 +26,120 @@ public sealed class SwfSettingsRecord : IComparable<SwfSettingsRecord>
     }
 
     /// <summary>Creates billing details with the given values.</summary>
-    public SwfSettingsRecord(string key, string label, bool isRequired, string category, string region, string locale, string status)
+    public SwfSettingsRecord(string firstName, string lastName, bool billingLandingPage, string address, string city, string zip, string country)
     {
-        this.key = key;
-        this.label = label;
-        this.isRequired = isRequired;
-        this.category = category;
-        this.region = region;
-        this.locale = locale;
-        this.status = status;
+        this.firstName = firstName;
+        this.lastName = lastName;
+        this.billingLandingPage = billingLandingPage;
+        this.address = address;
+        this.city = city;
+        this.zip = zip;
+        this.country = country;
     }
 
     /// <summary>Compares the values of these details with other ones.</summary>
     /// <param name="other">The details to compare with this instance.</param>
     public int CompareTo(SwfSettingsRecord other)
     {
-        if (key != other.GetKey())
+        if (firstName != other.GetFirstName())
         {
-            return (key.CompareTo(other.GetKey()));
+            return (firstName.CompareTo(other.GetFirstName()));
         }
-        if (label != other.GetLabel())
+        if (lastName != other.GetLastName())
         {
-            return (label.CompareTo(other.GetLabel()));
+            return (lastName.CompareTo(other.GetLastName()));
         }
-        if (isRequired != other.GetIsRequired())
+        if (billingLandingPage != other.GetBillingLandingPage())
         {
-            return (isRequired.CompareTo(other.GetIsRequired()));
+            return (billingLandingPage.CompareTo(other.GetBillingLandingPage()));
         }
-        if (category != other.GetCategory())
+        if (address != other.GetAddress())
         {
-            return (category.CompareTo(other.GetCategory()));
+            return (address.CompareTo(other.GetAddress()));
         }
-        if (region != other.GetRegion())
+        if (city != other.GetCity())
         {
-            return (region.CompareTo(other.GetRegion()));
+            return (city.CompareTo(other.GetCity()));
         }
-        if (locale != other.GetLocale())
+        if (zip != other.GetZip())
         {
-            return (locale.CompareTo(other.GetLocale()));
+            return (zip.CompareTo(other.GetZip()));
         }
-        if (status != other.GetStatus())
+        if (country != other.GetCountry())
         {
-            return (status.CompareTo(other.GetStatus()));
+            return (country.CompareTo(other.GetCountry()));
         }
         return (0);
     }
 
-    public string GetKey()
+    public string GetFirstName()
     {
-        return key;
+        return firstName;
     }
 
-    public string GetLabel()
+    public string GetLastName()
     {
-        return label;
+        return lastName;
     }
 
-    public bool GetIsRequired()
+    public bool GetBillingLandingPage()
     {
-        return isRequired;
+        return billingLandingPage;
     }
 
-    public string GetCategory()
+    public string GetAddress()
     {
-        return category;
+        return address;
     }
 
-    public string GetRegion()
+    public string GetCity()
     {
-        return region;
+        return city;
     }
 
-    public string GetLocale()
+    public string GetZip()
     {
-        return locale;
+        return zip;
     }
 
-    public string GetStatus()
+    public string GetCountry()
     {
-        return status;
+        return country;
     }
 
-    public void SetKey(string a)
+    public void SetFirstName(string a)
     {
-        key = a;
+        firstName = a;
     }
 
-    public void SetLabel(string a)
+    public void SetLastName(string a)
     {
-        label = a;
+        lastName = a;
     }
 
-    public void SetIsRequired(bool a)
+    public void SetBillingLandingPage(bool a)
     {
-        isRequired = a;
+        billingLandingPage = a;
     }
 
-    public void SetCategory(string a)
+    public void SetAddress(string a)
     {
-        category = a;
+        address = a;
     }
 
-    public void SetRegion(string a)
+    public void SetCity(string a)
     {
-        region = a;
+        city = a;
     }
 
-    public void SetLocale(string a)
+    public void SetZip(string a)
     {
-        locale = a;
+        zip = a;
     }
 
-    public void SetStatus(string a)
+    public void SetCountry(string a)
     {
-        status = a;
+        country = a;
     }
 
     /// <summary>Returns the names and values of the billing PayPal variables.</summary>
@@ -147,8 +147,8 @@ public sealed class SwfSettingsRecord : IComparable<SwfSettingsRecord>
     {
         return new string[]
         {
-            "first_name", key, "last_name", label, "landing_page", isRequired ? "billing" : string.Empty,
-            "address1", category, "city", region, "zip", locale, "country", status
+            "first_name", firstName, "last_name", lastName, "landing_page", billingLandingPage ? "billing" : string.Empty,
+            "address1", address, "city", city, "zip", zip, "country", country
         };
     }
 

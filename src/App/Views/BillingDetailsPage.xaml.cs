@@ -207,12 +207,12 @@ namespace App.Views
 
 		private void LoadFields()
 		{
-			this.FirstNameBox.Text = this.document.GetCaptions().GetKey();
-			this.LastNameBox.Text = this.document.GetCaptions().GetLabel();
-			this.CityBox.Text = this.document.GetCaptions().GetRegion();
-			this.AddressBox.Text = this.document.GetCaptions().GetCategory();
-			this.PostalCodeBox.Text = this.document.GetCaptions().GetLocale();
-			if (this.document.GetCaptions().GetIsRequired())
+			this.FirstNameBox.Text = this.document.GetCaptions().GetFirstName();
+			this.LastNameBox.Text = this.document.GetCaptions().GetLastName();
+			this.CityBox.Text = this.document.GetCaptions().GetCity();
+			this.AddressBox.Text = this.document.GetCaptions().GetAddress();
+			this.PostalCodeBox.Text = this.document.GetCaptions().GetZip();
+			if (this.document.GetCaptions().GetBillingLandingPage())
 			{
 				this.IndividualRadio.IsChecked = new bool?(true);
 			}
@@ -220,7 +220,7 @@ namespace App.Views
 			{
 				this.BusinessRadio.IsChecked = new bool?(true);
 			}
-			this.CountryComboBox.SelectedItem = this.document.GetCaptions().GetStatus();
+			this.CountryComboBox.SelectedItem = this.document.GetCaptions().GetCountry();
 		}
 
 		private void FillCountries()
