@@ -1004,11 +1004,11 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         return text;
     }
 
-    /// <summary>Builds the query text of the button with the given value appended.</summary>
-    private string BuildQueryString(string value)
+    /// <summary>Builds the query text of the button with the given certificate ID appended.</summary>
+    private string BuildQueryString(string certificateId)
     {
         string query = BuildSwfText(ResourceLookup.GetString(913049561));
-        query = query + ResourceLookup.GetString(913050621) + value + ResourceLookup.GetString(913050604);
+        query = query + ResourceLookup.GetString(913050621) + certificateId + ResourceLookup.GetString(913050604);
         if (GetCart() && GetZip() != string.Empty)
         {
             query = query + ResourceLookup.GetString(913050596) + GetZip();
@@ -1016,12 +1016,12 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         return query;
     }
 
-    /// <summary>Builds the text of a button whose values are passed in hashed form.</summary>
-    public string BuildHtmlText(string kind, string hashKey, string hashValue, string value, string hashExtra)
+    /// <summary>Builds the text of a button whose values are passed in encrypted form.</summary>
+    public string BuildHtmlText(string kind, string keyFile, string password, string certificateId, string certificateFile)
     {
         ImageHasher hasher = new ImageHasher();
-        hasher.LoadKey(hashKey, hashValue);
-        hasher.LoadCertificate(hashExtra);
+        hasher.LoadKey(keyFile, password);
+        hasher.LoadCertificate(certificateFile);
         string header = string.Empty;
         string lineFormat = string.Empty;
         string imageFormat = string.Empty;
@@ -1030,7 +1030,7 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         string text = header + string.Format(lineFormat, ResourceLookup.GetString(913048773), ResourceLookup.GetString(913050504));
         ImageItem image = GetImage(target.GetValue());
         return text + image.BuildImageString(imageFormat)
-            + string.Format(lineFormat, ResourceLookup.GetString(913050552), hasher.Encrypt(BuildQueryString(value)))
+            + string.Format(lineFormat, ResourceLookup.GetString(913050552), hasher.Encrypt(BuildQueryString(certificateId)))
             + footer;
     }
 
@@ -1063,7 +1063,7 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
     }
 
     /// <summary>Exports the button as a Flash movie.</summary>
-    public void ExportMovie(string fileName, bool openUrl, Color background, bool useHash, string hashKey, string hashValue, string hashExtra, string value)
+    public void ExportMovie(string fileName, bool openUrl, Color background, bool encrypted, string keyFile, string password, string certificateFile, string certificateId)
     {
         SWFAction action;
         ImageHasher hasher;
@@ -1078,7 +1078,7 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
             action.PushString(ResourceLookup.GetString(913050443));
             action.PushString(ResourceLookup.GetString(913050471));
         }
-        if (!useHash)
+        if (!encrypted)
         {
             action = flags.ApplyVariables(action);
             action = urls.ApplyVariables(action);
@@ -1101,10 +1101,10 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
         else
         {
             hasher = new ImageHasher();
-            hasher.LoadKey(hashKey, hashValue);
-            hasher.LoadCertificate(hashExtra);
+            hasher.LoadKey(keyFile, password);
+            hasher.LoadCertificate(certificateFile);
             action.SetVariable(ResourceLookup.GetString(913048773), ResourceLookup.GetString(913050504));
-            action.SetVariable(ResourceLookup.GetString(913050552), hasher.Encrypt(BuildQueryString(value)));
+            action.SetVariable(ResourceLookup.GetString(913050552), hasher.Encrypt(BuildQueryString(certificateId)));
         }
         if (openUrl)
         {
@@ -1116,7 +1116,7 @@ public sealed class ProjectDocument : IComparable<ProjectDocument>
             action.SingleAction(154);
             action.SingleAction(2);
         }
-        ((SWFObject)image).AddAction(action);
+        image.AddAction(action);
         frame.AddObject(image, 1);
         movie.AddFrame(frame);
         movie.CreateMovie(fileName);

@@ -33,7 +33,7 @@ namespace App.Views {
     private void OnDescriptionColorClick(object sender, RoutedEventArgs e) {
       ColorDialog dialog = new ColorDialog();
       dialog.SelectedColor = ((SolidColorBrush) this.descriptionColorRect.Fill).Color;
-      if (((Window) dialog).ShowDialog().Value) {
+      if (dialog.ShowDialog().Value) {
         this.descriptionColorBox.Text = ToHexString(dialog.SelectedColor, false);
       }
     }
@@ -56,7 +56,7 @@ namespace App.Views {
     private void OnFooterColorClick(object sender, RoutedEventArgs e) {
       ColorDialog dialog = new ColorDialog();
       dialog.SelectedColor = ((SolidColorBrush) this.footerColorRect.Fill).Color;
-      if (((Window) dialog).ShowDialog().Value) {
+      if (dialog.ShowDialog().Value) {
         this.footerColorBox.Text = ToHexString(dialog.SelectedColor, false);
       }
     }
@@ -71,7 +71,7 @@ namespace App.Views {
     private void OnTooltipColorClick(object sender, RoutedEventArgs e) {
       ColorDialog dialog = new ColorDialog();
       dialog.SelectedColor = ((SolidColorBrush) this.tooltipColorRect.Fill).Color;
-      if (((Window) dialog).ShowDialog().Value) {
+      if (dialog.ShowDialog().Value) {
         this.tooltipColorBox.Text = ToHexString(dialog.SelectedColor, false);
       }
     }
