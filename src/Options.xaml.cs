@@ -141,13 +141,8 @@ namespace App.Views
         /// </param>
         private void OnSaveClick(object sender, RoutedEventArgs e)
         {
-            try
+            if (!Navigator.TrySave(() => this.configuration.SetNumbers(new NumberSet(this.GetSelectedMode(), double.Parse(this.AmountBox.Text), int.Parse(this.CountBox.Text), this.GetPeriodCharacter(this.DailyRadio.IsChecked.Value, this.WeeklyRadio.IsChecked.Value, this.MonthlyRadio.IsChecked.Value, this.YearlyRadio.IsChecked.Value), double.Parse(this.SecondAmountBox.Text), int.Parse(this.SecondCountBox.Text), this.GetPeriodCharacter(this.SecondDailyRadio.IsChecked.Value, this.SecondWeeklyRadio.IsChecked.Value, this.SecondMonthlyRadio.IsChecked.Value, this.SecondYearlyRadio.IsChecked.Value)))))
             {
-                this.configuration.SetNumbers(new NumberSet(this.GetSelectedMode(), double.Parse(this.AmountBox.Text), int.Parse(this.CountBox.Text), this.GetPeriodCharacter(this.DailyRadio.IsChecked.Value, this.WeeklyRadio.IsChecked.Value, this.MonthlyRadio.IsChecked.Value, this.YearlyRadio.IsChecked.Value), double.Parse(this.SecondAmountBox.Text), int.Parse(this.SecondCountBox.Text), this.GetPeriodCharacter(this.SecondDailyRadio.IsChecked.Value, this.SecondWeeklyRadio.IsChecked.Value, this.SecondMonthlyRadio.IsChecked.Value, this.SecondYearlyRadio.IsChecked.Value)));
-            }
-            catch (Exception error) when (error is FormatException || error is OverflowException)
-            {
-                MessageBox.Show("Enter a number in each number box.");
                 return;
             }
 
@@ -279,13 +274,8 @@ namespace App.Views
         /// </param>
         private void OnNextClick(object sender, RoutedEventArgs e)
         {
-            try
+            if (!Navigator.TrySave(() => this.configuration.SetNumbers(new NumberSet(this.GetSelectedMode(), double.Parse(this.AmountBox.Text), int.Parse(this.CountBox.Text), this.GetPeriodCharacter(this.DailyRadio.IsChecked.Value, this.WeeklyRadio.IsChecked.Value, this.MonthlyRadio.IsChecked.Value, this.YearlyRadio.IsChecked.Value), double.Parse(this.SecondAmountBox.Text), int.Parse(this.SecondCountBox.Text), this.GetPeriodCharacter(this.SecondDailyRadio.IsChecked.Value, this.SecondWeeklyRadio.IsChecked.Value, this.SecondMonthlyRadio.IsChecked.Value, this.SecondYearlyRadio.IsChecked.Value)))))
             {
-                this.configuration.SetNumbers(new NumberSet(this.GetSelectedMode(), double.Parse(this.AmountBox.Text), int.Parse(this.CountBox.Text), this.GetPeriodCharacter(this.DailyRadio.IsChecked.Value, this.WeeklyRadio.IsChecked.Value, this.MonthlyRadio.IsChecked.Value, this.YearlyRadio.IsChecked.Value), double.Parse(this.SecondAmountBox.Text), int.Parse(this.SecondCountBox.Text), this.GetPeriodCharacter(this.SecondDailyRadio.IsChecked.Value, this.SecondWeeklyRadio.IsChecked.Value, this.SecondMonthlyRadio.IsChecked.Value, this.SecondYearlyRadio.IsChecked.Value)));
-            }
-            catch (Exception error) when (error is FormatException || error is OverflowException)
-            {
-                MessageBox.Show("Enter a number in each number box.");
                 return;
             }
 

@@ -1,4 +1,3 @@
-using System;
 using System.Windows;
 
 namespace App.Views
@@ -21,13 +20,8 @@ namespace App.Views
 
 		private void OnSaveClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			try
+			if (!Navigator.TrySave(() => this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)))))
 			{
-				this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
-			}
-			catch (Exception error) when (error is FormatException || error is OverflowException)
-			{
-				MessageBox.Show("Enter a number in each number box.");
 				return;
 			}
 			Navigator.Navigate(new OverviewControl(this.document));
@@ -42,13 +36,8 @@ namespace App.Views
 
 		private void OnOptionsClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			try
+			if (!Navigator.TrySave(() => this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)))))
 			{
-				this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
-			}
-			catch (Exception error) when (error is FormatException || error is OverflowException)
-			{
-				MessageBox.Show("Enter a number in each number box.");
 				return;
 			}
 			Navigator.Navigate(new OptionsPage(this.document));
@@ -56,13 +45,8 @@ namespace App.Views
 
 		private void OnContactClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			try
+			if (!Navigator.TrySave(() => this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)))))
 			{
-				this.document.SetUrls(new ButtonRecord(this.NameBox.Text, this.LabelBox.Text, int.Parse(this.QuantityBox.Text)));
-			}
-			catch (Exception error) when (error is FormatException || error is OverflowException)
-			{
-				MessageBox.Show("Enter a number in each number box.");
 				return;
 			}
 			Navigator.Navigate(new ContactEditPage(this.document));

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Controls;
 
 namespace App.Views
@@ -12,6 +13,22 @@ namespace App.Views
 		public static void Navigate(UserControl page)
 		{
 			Window.SetContent(page);
+		}
+
+		/// <summary>Saves a page's values; when a number box holds no number, says so and returns false, so that the page stays open.</summary>
+		/// <param name="save">Reads the page's boxes into the project.</param>
+		public static bool TrySave(Action save)
+		{
+			try
+			{
+				save();
+				return true;
+			}
+			catch (Exception error) when (error is FormatException || error is OverflowException)
+			{
+				System.Windows.MessageBox.Show("Enter a number in each number box.");
+				return false;
+			}
 		}
 	}
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Windows;
 
 namespace App.Views
@@ -69,13 +68,8 @@ namespace App.Views
 
 		private void OnSaveClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			try
+			if (!Navigator.TrySave(this.SaveFields))
 			{
-				this.SaveFields();
-			}
-			catch (Exception error) when (error is FormatException || error is OverflowException)
-			{
-				MessageBox.Show("Enter a number in each number box.");
 				return;
 			}
 			Navigator.Navigate(new OverviewControl(this.document));
@@ -83,13 +77,8 @@ namespace App.Views
 
 		private void OnBackClick(object sender, System.Windows.RoutedEventArgs e)
 		{
-			try
+			if (!Navigator.TrySave(this.SaveFields))
 			{
-				this.SaveFields();
-			}
-			catch (Exception error) when (error is FormatException || error is OverflowException)
-			{
-				MessageBox.Show("Enter a number in each number box.");
 				return;
 			}
 			Navigator.Navigate(new PeriodSettingsView(this.document));
